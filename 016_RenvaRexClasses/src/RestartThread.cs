@@ -1,0 +1,77 @@
+using System;
+using System.Threading;
+using RALLARIO.LogFile;
+using JalvoNix.ELDARA;
+
+namespace RenvaRex.Classes
+{
+    /// <summary>
+    /// Closes a communication line at once and reopens it on a background thread after RestartDelay
+    /// seconds, then raises AfterRestart.
+    /// </summary>
+    public class RestartThread
+    {
+        private Thread _thread;
+        public static int RestartDelay = 5; // sec
+        private CommunicationLine _line;
+        public CommunicationLine Line
+        {
+            get { return _line; }
+        }
+
+        private int secondsToRestart;
+
+        public event EventHandler AfterRestart;
+
+        /// <summary>
+        /// The restart moment is fixed when the object is created, not when Start is called, so any
+        /// delay between the two shortens the wait.
+        /// </summary>
+        private DateTime _restartDateTime = DateTime.Now.AddSeconds(RestartDelay);
+
+        public RestartThread(CommunicationLine line)
+        {
+            _line = line;
+        }
+
+        public void Start()
+        {
+            _thread = new Thread(Loop);
+            _thread.Start();
+            // The line is closed after the thread starts; a failure to close is ignored so the
+            // delayed reopen still happens.
+            try { _line.Close(); }
+            catch (Exception) { }
+        }
+        private bool _stop = false;
+        public void Stop()
+        {
+            _stop = true;
+        }
+        private void Loop()
+        {
+            while (_thread.IsAlive)
+            {
+                if (_stop) return;
+                if (_restartDateTime < DateTime.Now)
+                {
+                    try
+                    {
+                        _line.Open();
+                        if (AfterRestart != null)
+                            AfterRestart(this, EventArgs.Empty);
+                    }
+                    catch { }
+                    // Only one reopen is attempted; if Open throws, the exception is swallowed and
+                    // AfterRestart is not raised.
+                    return;
+                }
+                // Polls every 20 ms, so Stop takes effect within about that time.
+                Thread.Sleep(20); // CPU saving
+                TimeSpan span = _restartDateTime - DateTime.Now;
+                if ((int)span.TotalSeconds != secondsToRestart)
+                    secondsToRestart = (int)span.TotalSeconds;
+            }
+        }
+    }
+}

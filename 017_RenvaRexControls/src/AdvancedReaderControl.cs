@@ -1,0 +1,177 @@
+using System.Windows.Forms;
+using System.ComponentModel;
+using RenvaRex.Classes;
+using RenvaRex.Dialogs;
+using RALLARIO.Winform.Translations;
+using RenvaRex.Classes.Exceptions;
+using TF.XmlLoadSave;
+using RALLARIO.Winform.Utils;
+
+namespace RenvaRex.Controls
+{
+    public partial class AdvancedReaderControl : UserControl, ITranslatable
+    {
+        /// <summary>
+        /// The reader, line and hardware control references stay null until they are assigned, so
+        /// code that runs before then must not assume they are set.
+        /// </summary>
+        Reader _reader;
+        Line _line;
+        /// <summary>
+        /// Starts as false, so the panel counts as offline until it is explicitly set.
+        /// </summary>
+        bool _online;
+        HardwareControl _hardwareControl;
+        IContainer components;
+        Label labelHardwareAddress;
+        ComboBox comboBoxHardwareAddress;
+        Label labelName;
+        TextBox textBoxName;
+        TextBox textBoxShortcut;
+        Label labelShortName;
+        CheckBox checkBoxDoNotUseNow;
+        Label labelNote;
+        TextBox textBoxNote;
+        CheckBox checkBoxUseReaderForNewIDsRegistration;
+        TableLayoutPanel tableLayoutBasic;
+        ToolTip toolTipHardware;
+        Panel panelSwitchContainer;
+        Panel panelSwitchInner;
+        Panel panelButtonBasic;
+        LinkLabel linkLabelBasic;
+        Panel panelButtonDoorControl;
+        LinkLabel linkLabelDootControl;
+        CheckBox checkBoxReadEventsArchive;
+        TableLayoutPanel tableLayoutDoorControl;
+        Label labelStrikeControlType;
+        Label labelStrikeReleaseTime;
+        Label labelStrikeControlLogic;
+        Label labelInput2Function;
+        ComboBox comboBoxStrikeControlLogic;
+        ComboBox comboBoxStrikeControlType;
+        CheckBox checkBoxBeepOnStrikeRelease;
+        NumericUpDown numericUpDownStrikeTime;
+        ComboBox comboBoxPermanentDoorLockRelease;
+        Label labelStrikePermanentRelease;
+        ComboBox comboBoxInput2Function;
+        Label labelInput1Function;
+        Panel panelPaddingLeft;
+        Panel panelButtonKeypad;
+        LinkLabel linkLabelKeypad;
+        Panel panelButtonAlarms;
+        LinkLabel linkLabelAlarms;
+        Panel panelButtonSpring;
+        LinkLabel linkLabelSpring;
+        TableLayoutPanel tableLayoutPanelAlarms;
+        Label labelTamperAlarm;
+        Label labelForcedDoorAlarm;
+        Label labelDoorAjarAlarm;
+        CheckBox checkBoxEnableREXButtonWhileTamperIsActive;
+        NumericUpDown numericUpDownForcedDoorAlarm;
+        TableLayoutPanel tableLayoutPanelInternalAndExternalKeypad;
+        NumericUpDown numericUpDownKeypadLockTime;
+        Panel panelStrikeTime;
+        Panel panelPulseWidth;
+        NumericUpDown numericUpDownPulseWidth;
+        Label labelIO3Function;
+        ComboBox comboBoxInput1Function;
+        Label labelInput2DisabledStatus;
+        ComboBox comboBoxInput2DislabledStatus;
+        /// <summary>
+        /// The two IO3 function lists are separate fields, so any change to the IO3 options has to
+        /// be applied to both.
+        /// </summary>
+        ComboBox comboBoxIO3FunctionsComplete;
+        ComboBox comboBoxIO3FunctionsInputOnly;
+        Label labelIO3DisabledStatus;
+        Panel panelInput3DisabledStatus;
+        ComboBox comboBoxIO3SynchronizationRole;
+        ComboBox comboBoxIO3DisabledStatus;
+        NumericUpDown numericUpDownTamperAlarm;
+        NumericUpDown numericUpDownDoorAjarAlarm;
+        Panel panelButtonAdvanced;
+        LinkLabel linkLabelAdvanced;
+        TableLayoutPanel tableLayoutPanelAdvanced;
+        Label labelKeypadNotAvailable;
+        Label labelWiegandInterfaceFunction;
+        ComboBox comboBoxWiegandInterfaceFunction;
+        RadioButton radioButtonKeypadKeyCode;
+        RadioButton radioButtonKeypadPIN;
+        RadioButton radioButtonKeypadID;
+        Label labelKeypadLockTime;
+        Label labelKeypadSuppressPIN;
+        Panel panelKeypadNotAvailable;
+        PictureBox pictureBoxKeypadInformation;
+        CheckBox checkBoxAdvancedFunction;
+        Panel panelIO3Function;
+        Label labelIO3UsedForEntryReaderBeepControl;
+        Label labelDeviceHasNotIO3;
+        Label labelDoorAjarTime;
+        NumericUpDown numericUpDownDoorAjarTime;
+        CheckBox checkBoxIO3SynchronizeReadingMaster;
+        Label labelInput3ControllerTamper;
+        Panel panelInput2Function;
+        Label labelInput2NotAvailable;
+        ComboBox comboBoxKeypadSuppressPIN;
+        Label labelOutputOverloadAlarm;
+        NumericUpDown numericUpDownOutputOverloadAlarm;
+        CheckBox checkBoxLEDOnStrikeRelease;
+        Label labelOutput1BlankingFilter;
+        Label labelOutput2BlankingFilter;
+        ComboBox comboBoxOutput1BlankingFilter;
+        ComboBox comboBoxOutput2BlankingFilter;
+        ComboBox comboBoxAddressCount;
+        Label labelAddressCount;
+        Panel panelInput1Function;
+        Label labelInput1NotAvailable;
+        Label labelInrenalAndExternalKeypad;
+        TableLayoutPanel tableLayoutPanelKeypad;
+        TableLayoutPanel tableLayoutPanelEntryReaderKeypad;
+        NumericUpDown numericUpDownEntryReaderKeypadLockTime;
+        Label labelEntryReaderKeypadSuppressPIN;
+        RadioButton radioButtonEntryReaderKeypadPIN;
+        RadioButton radioButtonEntryReaderKeypadKeyCode;
+        Label labelEntryReaderKeypad;
+        RadioButton radioButtonEntryReaderKeypadID;
+        Label labelEntryReaderKeypadLockTime;
+        Panel panelEntryReaderNotAvailable;
+        Label labelSelectedReaderCannotConnectEntryReader;
+        PictureBox pictureBoxSelectedReaderCannotConnectEntryReader;
+        ComboBox comboBoxEntryReaderKeypadSuppressPIN;
+        Panel panelButtonPws;
+        LinkLabel linkLabelPws;
+        TableLayoutPanel tableLayoutPanelPws;
+        Label labelPowerSaveIdleTime;
+        Label labelComponentsToSleep;
+        CheckBox checkBoxPwsKeypadBacklight;
+        CheckBox checkBoxPwsReader125kHz;
+        CheckBox checkBoxPwsLogoBacklight;
+        CheckBox checkBoxPwsLedbar;
+        CheckBox checkBoxPwsKeypadFunction;
+        CheckBox checkBoxPwsReader1356MHz;
+        CheckBox checkBoxPwsLockKeyBacklight;
+        Label labelWakeupTriggers;
+        CheckBox checkBoxPwsMediaDetected;
+        CheckBox checkBoxPwsWiegandMedia;
+        CheckBox checkBoxPwsKeyPressed;
+        CheckBox checkBoxPwsWiegandKeyPressed;
+        ComboBox comboBoxPwsIdleTime;
+        ComboBox comboBoxAlsSensitivity;
+        Label labelAlsSensitivity;
+        LinkLabel linkLabelPwsRecommendedSetting;
+        Label labelOutput2Function;
+        ComboBox comboBoxOutput2Function;
+        Label labelOutput2PulseTime;
+        NumericUpDown numericUpDownOutput2PulseTime;
+        TableLayoutPanel tableLayoutPanel1;
+        Panel panelStrikeControlTime;
+        Label labelOutput2FunctionKeyCode;
+        TableLayoutPanel tableLayoutPanel2;
+        ComboBox comboBoxOutput2FunctionKeyCode;
+        Label labelOutput2FunctionResponse;
+        TableLayoutPanel tableLayoutPanelOutput2FunctionConfirmation;
+        CheckBox checkBoxOutput2ResponseSignalAcousticConfirmation;
+        CheckBox checkBoxOutput2ResponseSignalOpticalConfirmation;
+        CheckBox checkBoxDoNotWriteIDFormatConfiguration;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace RALLARIO.SystemUtils
+{
+    /// <summary>
+    /// Callback that receives the exception a background operation failed with.
+    /// </summary>
+    public delegate void ExceptionEventHandler(object sender, Exception ex);
+}
