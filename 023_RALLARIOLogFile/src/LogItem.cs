@@ -8,7 +8,14 @@ namespace RALLARIO.LogFile
 		Warning = 1,
 		Error = 2,
 		FatalError = 3,
-		Exception = 4
+		Exception = 4,
+		Debug = 5,
+		Info = 6,
+		INFO = 7,
+		ERROR = 8,
+		Event = 9,
+		Notice = 10,
+		Critical = 11
 	}
 
 	public class LogItem : ICloneable
