@@ -75,7 +75,16 @@ namespace JalvoNix.ELDARA
 			/// <summary>
 			/// Comunication line is opened, but there are communication errors in at least one of its devices.
 			/// </summary>
-			Errors
+			Errors,
+			/// <summary>
+			/// Names of the same states used by the programs; each stands for the state it is set to.
+			/// </summary>
+			Connecting = Opening, Connected = Opened, Disconnecting = Closing, Disconnected = Closed, Error = Errors,
+			NotActive = Closed, StartupError = Opening, StartedAndRunning = Opened, StartedButStopped = Errors, Stopped = Closed,
+			/// <summary>
+			/// The status could not be found out.
+			/// </summary>
+			Undefined = -1
 		}
 
 		/// <summary>

@@ -404,6 +404,8 @@ namespace JalvoNix.ELDARA
             /// </summary>
             TESTER_KER222_ = (254 << 8) | 222,
 
+            APB_Pxpsau_Qbit = (114 << 8) | 1,
+            APB_LPFX_Pxpsau = (102 << 8) | 1,
             /// <summary>
             /// Both bytes are 0xFF, so this is 65535. It is the largest value in this enum.
             /// </summary>

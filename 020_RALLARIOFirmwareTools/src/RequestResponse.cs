@@ -7,7 +7,7 @@ using System.Globalization;
 using System.Runtime;
 
 namespace RALLARIO.FirmwareTools {
-    public class DataRequest : XmlLoadSave {
+    public class DataRequest : RALLARIO.XmlLoadSave.XmlLoadSave {
         public enum RequestTypes { None = 0, HardwareTypeList = 1, SerialNumber = 2 } 
 
 

@@ -4,7 +4,7 @@ using RALLARIO.XmlLoadSave;
 using System.Globalization;
 
 namespace RALLARIO.FirmwareTools {
-    public class SerialNumber : XmlLoadSave {
+    public class SerialNumber : RALLARIO.XmlLoadSave.XmlLoadSave {
         private UInt32 _value;
         [XmlSerializableAttribute()]
         public UInt32 Value {

@@ -12,7 +12,7 @@ namespace RALLARIO.ISqlLoadSave
     /// read back only through the getters.
     /// </summary>
     [AttributeUsage(AttributeTargets.Property)]
-    public class SqlSerializableAttribute : Attribute
+    public partial class SqlSerializableAttribute : Attribute
     {
         #region Private members
 

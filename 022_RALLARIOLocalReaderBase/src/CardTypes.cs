@@ -93,6 +93,26 @@ namespace RALLARIO.LocalReader.Base
         // command service or CCE application returns type unknown -> better mark as unknown so the content can handle it accordingly
         MIFARE_Unknown = 0x11FF,
 
+        // names the desk readers (REM181.USB, USBREM02) use: the same card under another name
+        Unknown = UNKNOWN,
+        MifareClassic1K = MIFARE_Classic_1k__MIFARE_Plus_2k__MIFARE_Plus_EV1_2k,
+        MifareStandard4K = MIFARE_Classic_4k__MIFARE_Plus_4k__MIFARE_Plus_EV1_4k,
+        // card types the desk readers tell apart themselves, and the groups their filters are kept under
+        MifarePlusX4 = 0x1201,
+        MifarePlus40 = 0x1202,
+        TF_4KMifareClassic = 0x1203,
+        TF_Mifare = 0x1204,
+        MifareClassic = 0x1205,
+        MifareAny = 0x1206,
+        TF_PROX = 0x1301,
+        TF_PROX33 = 0x1302,
+        TF_PROXPlus = 0x1303,
+        TF_PROXConfig01 = 0x1304,
+        TF_PROXSocrates = 0x1305,
+        TF_PROXSocratesConfig = 0x1306,
+        t5577_ParallelOOK_128 = 0x1401,
+        t5577_Paradox_128 = 0x1402,
+
         /// <summary>
         /// Catch-all at the top of the 16-bit range, above every listed value.
         /// </summary>

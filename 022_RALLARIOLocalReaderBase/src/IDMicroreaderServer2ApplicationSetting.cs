@@ -10,7 +10,7 @@ namespace RALLARIO.LocalReader.Base
     /// Settings persisted through XmlLoadSave; only properties marked XmlSerializable are saved and
     /// loaded.
     /// </summary>
-    public class IDMicroreaderServer2ApplicationSetting : XmlLoadSave
+    public class IDMicroreaderServer2ApplicationSetting : RALLARIO.XmlLoadSave.XmlLoadSave
     {
 
         private string _suffix = string.Empty;

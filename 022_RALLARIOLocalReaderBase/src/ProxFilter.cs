@@ -8,7 +8,7 @@ namespace RALLARIO.LocalReader.Base
     /// <summary>
     /// Persisted rule for cutting and reshaping a prox card number.
     /// </summary>
-    public class ProxFilter : XmlLoadSave
+    public class ProxFilter : RALLARIO.XmlLoadSave.XmlLoadSave
     {
 
         public ProxFilter() { }
