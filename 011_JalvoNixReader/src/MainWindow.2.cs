@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using JalvoNix.ELDARA;
 using JalvoNix.Reader.Data;
+using Device = JalvoNix.ELDARA.Device;
 
 namespace JalvoNix.Reader
 {
@@ -1276,7 +1277,7 @@ namespace JalvoNix.Reader
                         // The APB_Pxpsau_Qbit subtype on atLeastAPB30 has no keypad function
                         // choice and is forced to key code. The other subtypes take the function
                         // from the device and unlock the PIN-for-disarm schedule.
-                        if (atLeastAPB30 && _connectedDeviceInfo.HardwareSubType == DeviceSetting.HardwareSubTypes.APB_Pxpsau_Qbit)
+                        if (atLeastAPB30 && _connectedDeviceInfo.HardwareSubType == DeviceInfo.HardwareSubTypes.APB_Pxpsau_Qbit)
                         {
                             keypadFunctionGroupBox.Enabled = false;
                             keyCodeRadioButton.Checked = true;
@@ -2226,7 +2227,7 @@ namespace JalvoNix.Reader
                     case DeviceInfo.HardwareTypes.APB_PxPs_Qbit_PP:
                         // The APB_LPFX_Pxpsau subtype on atLeastAPB30 is forced to key code, as
                         // with the Qbit Pxpsau subtype.
-                        if (atLeastAPB30 && _connectedDeviceInfo.HardwareSubType == DeviceSetting.HardwareSubTypes.APB_LPFX_Pxpsau)
+                        if (atLeastAPB30 && _connectedDeviceInfo.HardwareSubType == DeviceInfo.HardwareSubTypes.APB_LPFX_Pxpsau)
                         {
                             keypadFunctionGroupBox.Enabled = false;
                             keyCodeRadioButton.Checked = true;

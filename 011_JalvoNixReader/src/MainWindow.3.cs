@@ -4,10 +4,12 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 
-using APS400nAdministrator.Utils;
+using RALLARIO.Winform.Translations;
+using static RALLARIO.Winform.Utils.Colors;
 
 using JalvoNix.ELDARA;
 using DeviceEvent = JalvoNix.ELDARA.DeviceEvent;
+using Device = JalvoNix.ELDARA.Device;
 using JalvoNix.Reader.Data;
 
 namespace JalvoNix.Reader

@@ -8,10 +8,10 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Security.Principal;
 using System.Security.Permissions;
-using APS400nAdministrator.Utils;
+using RALLARIO.Winform.Translations;
 
 using SolrezoSecurity;
-using EventsArchive;
+using JalvoNix.EventsArchive.Xml;
 using JalvoNix.Reader.Data;
 using JalvoNix.Reader.Controls;
 using JalvoNix.ELDARA;

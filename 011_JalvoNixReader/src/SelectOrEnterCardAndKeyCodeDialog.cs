@@ -6,7 +6,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
 
-using APS400nAdministrator.Utils;
+using RALLARIO.Winform.Configuration;
+using RALLARIO.Winform.Translations;
+using RALLARIO.Winform.Utils;
 using JalvoNix.Reader.Data;
 
 namespace JalvoNix.Reader {
@@ -38,9 +40,9 @@ namespace JalvoNix.Reader {
     public void LoadStrings() {
       TranslationManager.LoadStrings(this, this);
 
-      buttonOK.Text = DiaText.Dictionary[DiaText.OK];
-      buttonCancel.Text = DiaText.Dictionary[DiaText.STORNO];
-      buttonHelp.Text = DiaText.Dictionary[DiaText.HELP];
+      buttonOK.Text = DiaText.OK;
+      buttonCancel.Text = DiaText.CANCEL;
+      buttonHelp.Text = DiaText.HELP;
     }
 
     [Translatable]
@@ -104,7 +106,7 @@ namespace JalvoNix.Reader {
 
     private void buttonOK_Click(object sender, EventArgs e) {
       if (0 == textBoxCardID.Text.Length) {
-        MessageBox.Show(rsEnterCardId, DiaText.Dictionary[DiaText.INFORMACE], MessageBoxButtons.OK, MessageBoxIcon.Information);
+        MessageBox.Show(rsEnterCardId, DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Information);
         // Clearing the result cancels the close that buttonOK's own DialogResult of OK would
         // otherwise trigger, so the operator stays in the dialog to correct the ID.
         DialogResult = DialogResult.None;
@@ -116,7 +118,7 @@ namespace JalvoNix.Reader {
             NumberStyles.HexNumber,
             CultureInfo.CurrentCulture.NumberFormat,
             out _)) {
-        MessageBox.Show(string.Format(rsValueIsNotValidCardId, textBoxCardID.Text), DiaText.Dictionary[DiaText.UPOZORNENI], MessageBoxButtons.OK, MessageBoxIcon.Error);
+        MessageBox.Show(string.Format(rsValueIsNotValidCardId, textBoxCardID.Text), DiaText.WARNING, MessageBoxButtons.OK, MessageBoxIcon.Error);
         DialogResult = DialogResult.None;
         textBoxCardID.Select();
         return;
@@ -179,11 +181,11 @@ namespace JalvoNix.Reader {
         section.Add(view.Name + "_Sorting", view.Sorting.ToString());
       }
 
-      ConfigurationFile.SetSection(this, Name, section);
+      ConfigurationXml.SetSection(this, Name, section);
     }
 
     private void SelectOrEnterCardAndKeyCodeDialog_Load(object sender, EventArgs e) {
-      NameValueCollection section = ConfigurationFile.GetSection(this, Name);
+      NameValueCollection section = ConfigurationXml.GetSection(this, Name);
       Screen[] screens = Screen.AllScreens;
       Rectangle r = new Rectangle();
       // This builds a rough bounding box of all screens by summing widths and heights and taking

@@ -5,7 +5,7 @@ using System.Drawing;
 using System;
 using JalvoNix.Reader.Data;
 using System.Collections.Specialized;
-using APS400nAdministrator.Utils;	// ITranslatable
+using RALLARIO.Winform.Translations;	// ITranslatable
 
 namespace JalvoNix.Reader.Controls
 {

@@ -7,7 +7,7 @@ namespace JalvoNix.Reader.Data
 	using JalvoNix.Reader.Data;
 	using JalvoNix.Reader.Interfaces;
 	using System.Xml;
-	using APS400nAdministrator.Utils;
+	using RALLARIO.Winform.Translations;
 
 	/// <summary>
 	/// Holiday class represents day of calendar definig a holiday day.

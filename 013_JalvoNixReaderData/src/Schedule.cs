@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Xml;
 using System.ComponentModel;
-using VallaFen.Utils;
+using RALLARIO.Winform.Translations;
 using System.Collections.Specialized;
 
 namespace JalvoNix.Reader.Data

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Xml;
-using VallaFen.Utils;
+using RALLARIO.Winform.Translations;
 using System.Collections.Specialized;
 using System.ComponentModel;
 
