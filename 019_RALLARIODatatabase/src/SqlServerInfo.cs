@@ -7,7 +7,7 @@ namespace RALLARIO.Datatabase
     using System.Text;
 
     /// <summary>
-    /// One SQL Server instance that answered the SQL Server Browser broadcast (UDP port 1434).
+    /// One SQL Server instance that answered the SQL Server Browser request (UDP port 1434).
     /// </summary>
     public class SqlServerInfo
     {
@@ -24,8 +24,8 @@ namespace RALLARIO.Datatabase
         }
 
         /// <summary>
-        /// Broadcasts the browser request (byte 0x02) and collects the answers that arrive within
-        /// two seconds. Each answer is 0x05, a 16-bit length and text records
+        /// Sends the browser request (byte 0x02) to this machine's browser and collects the answers that
+        /// arrive within two seconds. Each answer is 0x05, a 16-bit length and text records
         /// "ServerName;X;InstanceName;Y;...;;".
         /// </summary>
         public static SqlServerInfo[] Seek()
@@ -33,9 +33,8 @@ namespace RALLARIO.Datatabase
             List<SqlServerInfo> list = new List<SqlServerInfo>();
             using (UdpClient client = new UdpClient())
             {
-                client.EnableBroadcast = true;
                 client.Client.ReceiveTimeout = WaitMilliseconds;
-                client.Send(new byte[] { 0x02 }, 1, new IPEndPoint(IPAddress.Broadcast, BrowserPort));
+                client.Send(new byte[] { 0x02 }, 1, new IPEndPoint(IPAddress.Loopback, BrowserPort));
                 DateTime end = DateTime.Now.AddMilliseconds(WaitMilliseconds);
                 while (DateTime.Now < end)
                 {
