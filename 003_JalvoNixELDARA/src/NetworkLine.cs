@@ -63,9 +63,8 @@ namespace JalvoNix.ELDARA
 				try { _thread.Abort(); }
 				catch { }
 			}
+			// _stop stays set until the next Open, so a worker still ending sees it.
 			_thread = null;
-			_stop = false;
-			_stopped = false;
 			Status = CommunicationLineStatus.Closed;
 		}
 

@@ -142,6 +142,23 @@ namespace JalvoNix.Reader
 
         private void MainWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // The module's events stop reaching the window before its line closes, so none arrives
+            // at a window that is gone.
+            if (_line != null)
+            {
+                foreach (Device device in _line.Devices)
+                {
+                    device.DeviceInfoRead -= new Device.DeviceInfoEventHandler(device_DeviceInfoRead);
+                    device.DeviceSettingRead -= new Device.DeviceSettingEventHandler(device_DeviceSettingKeep);
+                    device.DeviceSettingRead -= new Device.DeviceSettingEventHandler(device_DeviceSettingRead);
+                    device.DeviceStatusChanged -= new Device.DeviceStatusEventHandler(device_DeviceStatusChanged);
+                    device.DeviceEventRead -= new Device.DeviceEventEventHandler(device_DeviceEventRead);
+                    device.CardRecordRead -= new Device.CardRecordReadEventHandler(device_CardRecordRead);
+                    device.CommTimeout -= new Device.DeviceEventHandler(device_CommTimeout);
+                    device.CommError -= new Device.DeviceEventHandler(device_CommError);
+                }
+            }
+
             Disconnect();
 
             XmlDocument doc = new XmlDocument();
