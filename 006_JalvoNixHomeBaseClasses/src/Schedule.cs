@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using RALLARIO.Winform.Translations;
+using JalvoNix.Reader.Interfaces;
 
 namespace JalvoNix.Home.BaseClasses
 {

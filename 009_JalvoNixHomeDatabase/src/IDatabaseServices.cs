@@ -23,7 +23,15 @@ namespace JalvoNix.Home.Database
 		/// <summary>
 		/// Microsoft SQL Server database
 		/// </summary>
-		MSSQL
+		MSSQL,
+		/// <summary>
+		/// Firebird database (no implementation: opens nothing)
+		/// </summary>
+		FirebirdClassic,
+		SQLServerCE = SQLCE,
+		SQLServer = MSSQL,
+		eSQLCE = SQLCE,
+		eSQLServer = MSSQL
 	}
 
 	/// <summary>
@@ -212,7 +220,7 @@ namespace JalvoNix.Home.Database
 		/// </summary>
 		/// <param name="module">Module</param>
 		/// <returns></returns>
-		List<EventDescription> GetEventDescriptions(Module module);
+		EventDescription[] GetEventDescriptions(Module module);
 
 		/// <summary>
 		/// Gets all cards

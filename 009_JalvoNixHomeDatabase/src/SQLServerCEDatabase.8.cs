@@ -248,7 +248,7 @@ namespace JalvoNix.Home.Database
         /// also gets the camera rules whose EventType equals its EventType; one rule can be
         /// attached to several texts if their types match.
         /// </summary>
-        public List<EventDescription> GetEventDescriptions(Module module)
+        public EventDescription[] GetEventDescriptions(Module module)
         {
             List<EventDescription> eventDescriptions = new List<EventDescription>();
             try
@@ -292,7 +292,7 @@ namespace JalvoNix.Home.Database
                 throw;
             }
 
-            return eventDescriptions;
+            return eventDescriptions.ToArray();
         }
 
         /// <summary>

@@ -220,7 +220,7 @@ namespace JalvoNix.Home.Database
 
         #region Functions to save event description
 
-        public List<EventDescription> GetEventDescriptions(Module module)
+        public EventDescription[] GetEventDescriptions(Module module)
         {
             List<EventDescription> eventDescriptions = new List<EventDescription>();
             SqlConnection cnn = new SqlConnection(_connectionString);
@@ -268,7 +268,7 @@ namespace JalvoNix.Home.Database
                 throw;
             }
 
-            return eventDescriptions;
+            return eventDescriptions.ToArray();
         }
 
         public void Save(EventDescription eventDescription)
