@@ -66,7 +66,7 @@ namespace JalvoNix.Home.Camera
                 return;
 
             // for each camera                
-            foreach (Camera cText in _database.GetCameras())
+            foreach (JalvoNix.Home.BaseClasses.Camera cText in _database.GetCameras())
             {
                 List<CameraRule> ruleList = _database.GetRules(cText);
                 // A camera without rules gets no worker, and only rules of cameras with workers

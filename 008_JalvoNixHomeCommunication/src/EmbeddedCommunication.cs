@@ -2,6 +2,7 @@ using System;
 using JalvoNix.Home.BaseClasses;
 using JalvoNix.Home.Database;
 using JalvoNix.ELDARA;
+using Module = JalvoNix.Home.BaseClasses.Module;
 using System.Threading;
 using System.Collections.Generic;
 using RALLARIO.LogFile;

@@ -17,6 +17,7 @@ using JalvoNix.Reader.Controls;
 using JalvoNix.ELDARA;
 
 using APS400nAdministrator.Core;
+using MicroreaderClient = JalvoNix.Home.Communication.MicroreaderClient;
 
 namespace JalvoNix.Reader
 {
