@@ -24,8 +24,8 @@ namespace RALLARIO.Datatabase
         }
 
         /// <summary>
-        /// Sends the browser request (byte 0x02) to this machine's browser and collects the answers that
-        /// arrive within two seconds. Each answer is 0x05, a 16-bit length and text records
+        /// Broadcasts the browser request (byte 0x02) to the network, this machine's browser included, and
+        /// collects the answers that arrive within two seconds. Each answer is 0x05, a 16-bit length and text records
         /// "ServerName;X;InstanceName;Y;...;;".
         /// </summary>
         public static SqlServerInfo[] Seek()
@@ -33,8 +33,9 @@ namespace RALLARIO.Datatabase
             List<SqlServerInfo> list = new List<SqlServerInfo>();
             using (UdpClient client = new UdpClient())
             {
+                client.EnableBroadcast = true;
                 client.Client.ReceiveTimeout = WaitMilliseconds;
-                client.Send(new byte[] { 0x02 }, 1, new IPEndPoint(IPAddress.Loopback, BrowserPort));
+                client.Send(new byte[] { 0x02 }, 1, new IPEndPoint(IPAddress.Broadcast, BrowserPort));
                 DateTime end = DateTime.Now.AddMilliseconds(WaitMilliseconds);
                 while (DateTime.Now < end)
                 {
