@@ -165,11 +165,11 @@ namespace RenvaRex.Classes
         public delegate void SaveEventExceptionEventHandler(object sender, Exception ex, string filename);
         public event SaveEventExceptionEventHandler OnException = null;
 
-        RenvaRexApplication _application;
+        HiTApplication _application;
 
         int _maxThreadClosingTime = 1000;
         //----------------------------------------------------------------------------------------
-        public ArchiveEventsThread(RenvaRexApplication application)
+        public ArchiveEventsThread(HiTApplication application)
         {
             _application = application;
         }

@@ -18,7 +18,7 @@ namespace RenvaRex.Classes
 	/// into the archive, queues configuration uploads for a background loop and schedules restarts
 	/// of failed lines.
 	/// </summary>
-	public class Communication
+	public partial class Communication
 	{
 		public delegate void ArchiveEventRead(object sender, ArchiveEvent archiveEvent);
 		public event EventHandler StatusChanged;

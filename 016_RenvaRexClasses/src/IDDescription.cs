@@ -76,6 +76,11 @@ namespace RenvaRex.Classes
             Active,
             Disabled,
             Deleted,
+            IdActive = Active,
+            IdDisabled = Disabled,
+            IdDeleted = Deleted,
+            // the events filter entry for every ID
+            AllIDs,
         }
 
         public IDDescription() : base() { }

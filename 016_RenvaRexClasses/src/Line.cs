@@ -16,7 +16,11 @@ namespace RenvaRex.Classes
         public enum LineTypes : int
         {
             Serial,
-            Network
+            Network,
+            SerialLine = Serial,
+            NetworkLine = Network,
+            ConUSBserial = Serial,
+            ConLan = Network
         }
         
         private int _port;

@@ -311,7 +311,7 @@ namespace RenvaRex.Classes
     /// <summary>
     /// Funkce prvního vstupu
     /// </summary>
-    public enum Input1Functions : int { DoorContact, RequestToExitButton};
+    public enum Input1Functions : int { DoorContact, RequestToExitButton, DigitalInput = DoorContact, SignalReceiving = DoorContact };
     /// <summary>
     /// Funkce prvního vstupu
     /// </summary>
@@ -334,7 +334,7 @@ namespace RenvaRex.Classes
     /// <summary>
     /// Funkce druhého vstupu
     /// </summary>
-    public enum Input2Functions : int { RequestToExitButton, None, HandleContact, Disabling };
+    public enum Input2Functions : int { RequestToExitButton, None, HandleContact, Disabling, RequestToExit = RequestToExitButton, Handle = HandleContact, Tamper = None, Undefined = None, AdditionKeypadForReasonCode = None };
     /// <summary>
     /// Funkce druhého vstupu
     /// </summary>
@@ -357,7 +357,7 @@ namespace RenvaRex.Classes
     /// <summary>
     /// Tmel nebo Odzamknutí
     /// </summary>
-    public enum IOStatuses : int { Off, On };
+    public enum IOStatuses : int { Off, On, Close = Off, LOW_Status = Off, Ignored = On };
     /// <summary>
     /// Tmel nebo Odzamknutí
     /// </summary>
@@ -380,7 +380,7 @@ namespace RenvaRex.Classes
     /// <summary>
     /// Funkce třetího vstupu
     /// </summary>
-    public enum IO3Functions : int { Tamper = 0, Disabling, Synchronizing, RequestToExitButton };
+    public enum IO3Functions : int { Tamper = 0, Disabling, Synchronizing, RequestToExitButton, None = Tamper, NoFunction = Tamper, DisableInput = Disabling, SyncReaderOutput = Synchronizing };
     /// <summary>
     /// Funkce třetího vstupu
     /// </summary>
@@ -468,7 +468,7 @@ namespace RenvaRex.Classes
     /// <summary>
     /// Typ přivírače
     /// </summary>
-    public enum StrikeControlTypes : int { Standard, Toggle, Pulse, HoldingMagnet };
+    public enum StrikeControlTypes : int { Standard, Toggle, Pulse, HoldingMagnet, Simple = Standard, ElectricStrike = Standard, Permanently = Standard, Beep = Toggle, StrikePulsed = Pulse, Lock = HoldingMagnet };
     /// <summary>
     /// Typ přivírače
     /// </summary>
@@ -625,7 +625,7 @@ namespace RenvaRex.Classes
     /// <summary>
     /// Reakce klávesnice
     /// </summary>
-    public enum KeypadTypes : int { KeyCode, PIN, ID };
+    public enum KeypadTypes : int { KeyCode, PIN, ID, Standard = KeyCode, ProgrammableKeycode = KeyCode, Numeric = KeyCode, OnlyDigits = KeyCode, FixedKeycode = PIN, IDRedirector = ID, DMFKeypad = ID };
     /// <summary>
     /// Reakce klávesnice
     /// </summary>
@@ -705,7 +705,7 @@ namespace RenvaRex.Classes
     /// <summary>
     /// Výběr funkce
     /// </summary>
-    public enum WiegandInterfaceFunctions : int { Standard, EntryReader, ExternalReader};
+    public enum WiegandInterfaceFunctions : int { Standard, EntryReader, ExternalReader, IDOnly = Standard, Output3 = Standard, ConnectReader = ExternalReader };
     /// <summary>
     /// Výběr funkce
     /// </summary>
@@ -1483,7 +1483,7 @@ namespace RenvaRex.Classes
     /// <summary>
     /// Enum reprezentující statusy komunikace ze čtečkou
     /// </summary>
-    public enum CommunicationStatuses : int { NotResponding, WaitingForResponse, Poor, OK };
+    public enum CommunicationStatuses : int { NotResponding, WaitingForResponse, Poor, OK, Ok = OK };
 
     /// <summary>
     /// Vrátí stav komunikace
@@ -1698,7 +1698,8 @@ namespace RenvaRex.Classes
     /// <summary>
     /// Filtr přetížení výstupu
     /// </summary>
-    public enum OutputOverloadBlankingFilter : byte { Off = (byte)0, Short = (byte)6, Medium = (byte)8, Long = (byte)10, ExtraLong = (byte)80 };
+    public enum OutputOverloadBlankingFilter : byte { Off = (byte)0, Short = (byte)6, Medium = (byte)8, Long = (byte)10, ExtraLong = (byte)80,
+      NoBlankingFilter = Off, OverloadBlankingF6 = Short, FiveOrGreaterAddress = Short, SevenOrGreaterAddress = Medium, NineOrGreaterAddress = Long, BlankingFilterSwitchOffTime = ExtraLong };
 
     #endregion
 

@@ -37,7 +37,11 @@ namespace RenvaRex.Classes
             /// <summary>
             /// The user is deleted and kept for archiving purposes.
             /// </summary>
-            Deleted = 3
+            Deleted = 3,
+            /// <summary>
+            /// The events filter entry for every user.
+            /// </summary>
+            AllUsers = 4
         }
         /// <summary>
         /// Represents the type of action on deleted users.

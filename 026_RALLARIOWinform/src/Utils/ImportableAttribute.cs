@@ -5,9 +5,9 @@ namespace RALLARIO.Winform.Utils;
 [AttributeUsage(AttributeTargets.Property)]
 public class ImportableAttribute : System.Attribute
 {
-    public ImportableAttribute(string descriptionKey, bool required, bool emptyValueAllowed)
+    public ImportableAttribute(string caption, bool required = false, bool emptyValueAllowed = true)
     {
-        _descriptionKey = descriptionKey;
+        _descriptionKey = caption;
         _required = required;
         _emptyValueAllowed = emptyValueAllowed;
     }
