@@ -1,6 +1,6 @@
 namespace GARMENIX.SDK
 {
-    public partial class GarmenixDevice
+    public partial class ApsDevice
     {
         #region Enumerators
 

@@ -19,6 +19,7 @@ namespace REM181USBConnector
             None,
             ShortUID,
             LongUID,
+            LongUID4K,
             DesFire
         }
 

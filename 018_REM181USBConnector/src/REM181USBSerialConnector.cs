@@ -26,7 +26,8 @@ namespace REM181USBConnector
         {
             Standard,
             Minimal,
-            Silent
+            Silent,
+            OnAllReads
         }
         #region Settings
 
@@ -323,6 +324,7 @@ namespace REM181USBConnector
 
 
         SerialPort _port;
+        static readonly bool _isMono = Type.GetType("Mono.Runtime") != null;
 
         /// <summary>
         /// Open communication routine.
@@ -357,9 +359,13 @@ namespace REM181USBConnector
 
                     _port = new SerialPort(_comPort, 115200, Parity.None, 8, StopBits.One);
                     _port.Handshake = Handshake.None;
-                    _port.ReceivedBytesThreshold = 1;
-                    _port.DiscardNull = false;
-                    _port.ParityReplace = 0;
+                    // Mono does not implement these setters.
+                    if (!_isMono)
+                    {
+                        _port.ReceivedBytesThreshold = 1;
+                        _port.DiscardNull = false;
+                        _port.ParityReplace = 0;
+                    }
                     _port.DataReceived += _port_DataReceived;
                     _port.ErrorReceived += _port_ErrorReceived;
                     _port.Open();
@@ -1135,6 +1141,8 @@ namespace REM181USBConnector
                         break;
                     }
                     _stopped = false;
+                    // Mono raises no DataReceived, so the loop reads what has arrived.
+                    if (_isMono && _port != null && _port.IsOpen && _port.BytesToRead > 0) _port_DataReceived(_port, null);
                     if (_received)
                     {
                         // After a receive error, the session id is taken from byte 5 of the

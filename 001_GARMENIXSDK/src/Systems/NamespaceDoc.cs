@@ -1,0 +1,9 @@
+namespace GARMENIX.SDK.Systems
+{
+	/// <summary>
+	/// Makes the namespace that ApsPacketData's using names exist; it holds nothing else.
+	/// </summary>
+	internal static class NamespaceDoc
+	{
+	}
+}
