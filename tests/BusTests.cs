@@ -149,7 +149,7 @@ namespace JalvoNix.Tests
 			{
 				Assert.Equal(0x1122334455UL, Wait(ref failed, done));
 				Assert.True(SpinWait.SpinUntil(() => sent == 3, 2000));
-				Assert.True(timeouts >= 3);
+				Assert.True(SpinWait.SpinUntil(() => timeouts >= 3, 2000));
 				Assert.Equal(0, device.CommandsCount);
 			}
 			finally

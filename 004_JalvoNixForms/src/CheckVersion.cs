@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using RALLARIO.Winform.Configuration;
+using RALLARIO.Winform.Dialogs;
 using RALLARIO.Winform.Translations;
 
 namespace JalvoNix.Forms
@@ -18,11 +19,12 @@ namespace JalvoNix.Forms
         /// <summary>
         /// Check the new version from the htpp server
         /// </summary>
+        /// <param name="showProgress">false when checking in the background: no progress box</param>
         /// <returns>The information of last version finded or null if there no new version avaible</returns>
-        public static UpdateInfo FromWeb()
+        public static UpdateInfo FromWeb(bool showProgress)
         {
             Cursor.Current = Cursors.WaitCursor;
-            MemoryStream XmlFile = FileDownloader.DownloadFile(SoftwareUpdates.SingleInstance.UpgradeLink, SoftwareUpdates.SingleInstance.CheckingNewVersion);
+            MemoryStream XmlFile = FileDownloader.DownloadFile(SoftwareUpdates.SingleInstance.UpgradeLink, showProgress ? SoftwareUpdates.SingleInstance.CheckingNewVersion : String.Empty);
             UpdateInfo rUpdateInfo = null;
             List<UpdateInfo > Updates = new List<UpdateInfo>();
 

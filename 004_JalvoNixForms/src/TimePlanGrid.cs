@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 using JalvoNix.Home.BaseClasses;
 using JalvoNix.Forms.Properties;
+using JalvoNix.Reader.Controls;
 using RALLARIO.Winform.Translations;
 
 namespace JalvoNix.Forms

@@ -291,7 +291,7 @@ namespace JalvoNix.Home
 
 		private void sQLServerConnectionStringControlToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			RALLARIO.Winform.Dialogs.Sql.SQLServerConnectionStringControl dlg = new RALLARIO.Winform.Dialogs.Sql.SQLServerConnectionStringControl();
+			JalvoNix.Forms.SQLServerConnectionStringControl dlg = new JalvoNix.Forms.SQLServerConnectionStringControl();
 			dlg.LoadStrings();
 			TranslationManager.Manager.Translate(dlg);
 		}

@@ -18,6 +18,7 @@ namespace JalvoNix.Home {
     using RALLARIO.Winform.Translations;
     using RALLARIO.Winform.Utils;
     using Syntax = RALLARIO.Datatabase.SyntaxRules;
+    using Module = JalvoNix.Home.BaseClasses.Module;
 
     public partial class MainWindow : Form, ITranslatable {
         /// <summary>

@@ -21,6 +21,7 @@ using JalvoNix.ELDARA;
 using RALLARIO.Winform.Dialogs.Sql;
 using RALLARIO.Winform.Configuration;
 using RALLARIO.Winform.Translations;
+using Module = JalvoNix.Home.BaseClasses.Module;
 
 
 namespace JalvoNix.Home

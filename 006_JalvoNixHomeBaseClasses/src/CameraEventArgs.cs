@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 
 namespace JalvoNix.Home.BaseClasses
 {
@@ -8,6 +10,9 @@ namespace JalvoNix.Home.BaseClasses
     /// </summary>
     public class CameraEventArgs : EventArgs
     {
+        private Bitmap _bitmap;
+        private byte[] _bitmapData;
+
         public long ImageId { get; set; }
         public long EventId { get; set; }
         public int RuleId { get; set; }
@@ -15,9 +20,35 @@ namespace JalvoNix.Home.BaseClasses
         public DateTime DateTime { get; set; } = DateTime.Now;
 
         /// <summary>
-        /// The picture as taken; BitmapData holds it as stored
+        /// The picture as taken, or decoded from BitmapData when read from the database
         /// </summary>
-        public Bitmap Bitmap { get; set; }
-        public byte[] BitmapData { get; set; }
+        public Bitmap Bitmap
+        {
+            get
+            {
+                if (_bitmap == null && _bitmapData != null && _bitmapData.Length > 0)
+                    _bitmap = new Bitmap(new MemoryStream(_bitmapData));
+                return _bitmap;
+            }
+            set { _bitmap = value; _bitmapData = null; }
+        }
+
+        /// <summary>
+        /// The picture as stored (JPEG of Bitmap when only the picture was set)
+        /// </summary>
+        public byte[] BitmapData
+        {
+            get
+            {
+                if (_bitmapData == null && _bitmap != null)
+                {
+                    MemoryStream data = new MemoryStream();
+                    _bitmap.Save(data, ImageFormat.Jpeg);
+                    _bitmapData = data.ToArray();
+                }
+                return _bitmapData;
+            }
+            set { _bitmapData = value; _bitmap = null; }
+        }
     }
 }

@@ -1,3 +1,5 @@
+using RALLARIO.Winform.Utils;
+
 namespace JalvoNix.Home.BaseClasses
 {
     /// <summary>
@@ -29,7 +31,9 @@ namespace JalvoNix.Home.BaseClasses
 
         public int Id { get { return _id; } set { if (_id != value) { _id = value; _changed = true; } } }
         public int IdPerson { get { return _idPerson; } set { if (_idPerson != value) { _idPerson = value; _changed = true; } } }
+        [Importable("rsiCardCode")]
         public CardCode Code { get { return _code; } set { _code = value; _changed = true; } }
+        [Importable("rsiCardDescription")]
         public string Description { get { return _description; } set { if (_description != value) { _description = value; _changed = true; } } }
         public int Flags { get { return _flags; } set { if (_flags != value) { _flags = value; _changed = true; } } }
 

@@ -10,9 +10,12 @@ namespace JalvoNix.Home.BaseClasses
         {
             Serial = 0,
             Network = 1,
-            AccessPoint = 2,
+            AccessPoint = Serial,
             Monocable = Serial,
-            NetworkLine = Network
+            NetworkLine = Network,
+            SerialLine = Serial,
+            ConUSBserial = Serial,
+            ConLan = Network
         }
 
         private bool _changed = true;

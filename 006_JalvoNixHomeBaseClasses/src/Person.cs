@@ -1,4 +1,5 @@
 using System;
+using RALLARIO.Winform.Utils;
 
 namespace JalvoNix.Home.BaseClasses
 {
@@ -51,18 +52,30 @@ namespace JalvoNix.Home.BaseClasses
         }
 
         public int Id { get { return _id; } set { if (_id != value) { _id = value; _changed = true; } } }
+        [Importable("rsiTitle1")]
         public string Title1 { get { return _title1; } set { if (_title1 != value) { _title1 = value; _changed = true; } } }
+        [Importable("rsiTitle2")]
         public string Title2 { get { return _title2; } set { if (_title2 != value) { _title2 = value; _changed = true; } } }
+        [Importable("rsiName1")]
         public string Name1 { get { return _name1; } set { if (_name1 != value) { _name1 = value; _changed = true; } } }
+        [Importable("rsiName2")]
         public string Name2 { get { return _name2; } set { if (_name2 != value) { _name2 = value; _changed = true; } } }
+        [Importable("rsiFamily")]
         public string Family { get { return _family; } set { if (_family != value) { _family = value; _changed = true; } } }
+        [Importable("rsiNote")]
         public string Note { get { return _note; } set { if (_note != value) { _note = value; _changed = true; } } }
+        [Importable("rsiBuilding")]
         public string Building { get { return _building; } set { if (_building != value) { _building = value; _changed = true; } } }
+        [Importable("rsiEntrance")]
         public string Entrance { get { return _entrance; } set { if (_entrance != value) { _entrance = value; _changed = true; } } }
+        [Importable("rsiFlat")]
         public string Flat { get { return _flat; } set { if (_flat != value) { _flat = value; _changed = true; } } }
+        [Importable("rsiPhone")]
         public string Phone { get { return _phone; } set { if (_phone != value) { _phone = value; _changed = true; } } }
+        [Importable("rsiEmail")]
         public string Email { get { return _email; } set { if (_email != value) { _email = value; _changed = true; } } }
         public int Flags { get { return _flags; } set { if (_flags != value) { _flags = value; _changed = true; } } }
+        [Importable("rsiPIN")]
         public int Pin { get { return _pin; } set { if (_pin != value) { _pin = value; _changed = true; } } }
 
         /// <summary>

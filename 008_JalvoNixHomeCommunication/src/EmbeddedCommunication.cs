@@ -1678,8 +1678,14 @@ namespace JalvoNix.Home.Communication
 			{
 				// bool.TryParse sets its out value to false when parsing fails, so an unparsable
 				// AutoAdjustDST turns adjustment off instead of keeping the default true.
-				// Databases with Version 2 or lower always get true.
-				bool.TryParse(_database.GetDatabaseVariable("AutoAdjustDST").Value, out autoAdjustSummerTime);
+				// Databases with Version 2 or lower, and a database that has not stored the
+				// variable yet (the general settings dialog creates it), get true.
+				DatabaseVariable dbvar = _database.GetDatabaseVariable("AutoAdjustDST");
+
+				if (dbvar != null)
+				{
+					bool.TryParse(dbvar.Value, out autoAdjustSummerTime);
+				}
 			}
 
 			if (device != null)

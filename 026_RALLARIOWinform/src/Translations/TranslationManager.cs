@@ -236,11 +236,11 @@ public class TranslationManager
 
     /// <summary>
     /// Lists the texts of language b whose format items ({0}, {1:N}...) differ from those of the same
-    /// text in language a.
+    /// text in language a, under a first line naming the two languages.
     /// </summary>
     public static StringBuilder CheckFormatStrings(LanguageDefinition a, LanguageDefinition b)
     {
-        StringBuilder report = new StringBuilder();
+        StringBuilder report = new StringBuilder(a.Code + " / " + b.Code + Environment.NewLine);
         Dictionary<string, Dictionary<string, string>> textsA = ReadTexts(a), textsB = ReadTexts(b);
         foreach (KeyValuePair<string, Dictionary<string, string>> section in textsB)
         {

@@ -51,7 +51,8 @@ namespace ModuleStandIn
 		}
 
 		/// <summary>
-		/// A card at the reader: access is granted to a stored card that is not blocked, and the door opens.
+		/// A card at the reader: access is granted to a stored card with access (its schedule byte, 0 = none), and
+		/// the door opens.
 		/// </summary>
 		public void ReadCard(ulong cardId)
 		{
@@ -59,7 +60,7 @@ namespace ModuleStandIn
 			Array.Reverse(id);
 			bool granted = false;
 			foreach (byte[] card in _cards.Values)
-				if (BitConverter.ToUInt64(card, 2) == BitConverter.ToUInt64(id, 0) && (card[10] & 1) == 0)
+				if (BitConverter.ToUInt64(card, 2) == BitConverter.ToUInt64(id, 0) && card[10] != 0)
 					granted = true;
 			if (granted)
 				OpenDoor();
