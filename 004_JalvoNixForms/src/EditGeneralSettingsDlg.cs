@@ -259,7 +259,10 @@ namespace JalvoNix.Forms
                 sfd.FileName = Path.GetFileName(textBox1.Text);
             }
             else
+            {
+                sfd.InitialDirectory = Path.GetDirectoryName(_databaseFile);
                 sfd.FileName = Path.GetFileNameWithoutExtension(_databaseFile) + "_" + DateTime.Now.ToString("yyyyMMdd") + ".sdf";
+            }
             if (sfd.ShowDialog(this) == DialogResult.OK)
                 textBox1.Text = sfd.FileName;
         }

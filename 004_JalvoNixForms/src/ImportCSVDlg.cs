@@ -61,13 +61,13 @@ namespace JalvoNix.Forms
             _import.Types.Add(typeof(Card));
             _import.FieldsEnclosedInQuotes = true;
             _import.CellImportError += _import_CellImportError;
+            foreach (Binder binder in _import.Properties)
+                dataGridView2.Rows[dataGridView2.Rows.Add(binder.Description)].Tag = binder;
             comboBox1.Items.AddRange(new object[] { ";", ",", rsTab });
             comboBox1.SelectedIndex = 0;
             comboBox2.DisplayMember = "EncodingName";
             comboBox2.Items.AddRange(new object[] { Encoding.Unicode, Encoding.UTF8, Encoding.Default });
             comboBox2.SelectedIndex = 0;
-            foreach (Binder binder in _import.Properties)
-                dataGridView2.Rows[dataGridView2.Rows.Add(binder.Description)].Tag = binder;
         }
 
         protected override void Dispose(bool disposing)
@@ -181,7 +181,7 @@ namespace JalvoNix.Forms
             columnField.Width = 250;
             columnColumn.HeaderText = "Column";
             columnColumn.Name = "columnColumn";
-            columnColumn.Width = 300;
+            columnColumn.Width = 385;
             dataGridView2.AllowUserToAddRows = false;
             dataGridView2.AllowUserToDeleteRows = false;
             dataGridView2.BackgroundColor = Color.White;

@@ -501,8 +501,8 @@ namespace JalvoNix.Home
             }
             else
             {
-                // Retry means a backup was restored; the restored database is then opened as
-                // Firebird Classic with the connection string the dialog supplies.
+                // Retry means a backup was restored; the restored database is then opened, of the
+                // same type, with the connection string the dialog supplies.
                 if (dlg.DialogResult == DialogResult.Retry)
                 {
                     Cursor.Current = Cursors.WaitCursor;
@@ -510,7 +510,6 @@ namespace JalvoNix.Home
                     if (dlg.LastBackupPath != string.Empty)
                         _lastBackupPath = dlg.LastBackupPath;
                     this._lastConnectionString = dlg.RestoredDatabaseConnectionString.ToString();
-                    _lastDatabaseType = DatabaseType.FirebirdClassic;
                     openDatabase(this._lastDatabaseType, this._lastConnectionString);
                 }
                 else
