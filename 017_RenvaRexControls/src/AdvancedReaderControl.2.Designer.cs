@@ -21,7 +21,7 @@ namespace RenvaRex.Controls
         /// <summary>
         /// Selected reader.
         /// </summary>
-        public Reader Reader { get; set; }
+        public Reader Reader { get { return _reader; } set { SetReader(value); } }
 
   [Translatable]
         private static string rsDirect = "Direct";

@@ -30,7 +30,7 @@ namespace RenvaRex.Controls
 						{
 							// The message lists the option label, the rejected item and the item
 							// it falls back to, each on its own tab-indented line.
-							RenvaRexMessageBox.Warning(string.Format("{0}{1}\t- {2}: \"{3}\"{4}\t- {5}: \"{6}\"{7}{8}: \"{9}\".", rsConnectedHardwareDoesNotSupportSelectedValue, Environment.NewLine, rsOption, labelWiegandInterfaceFunction.Text, Environment.NewLine, rsValue, comboBoxWiegandInterfaceFunction.Items[comboBoxWiegandInterfaceFunction.SelectedIndex], Environment.NewLine, rsValueWillBeSetTo, comboBoxWiegandInterfaceFunction.Items[0]));
+							HiTMessageBox.Warning(string.Format("{0}{1}\t- {2}: \"{3}\"{4}\t- {5}: \"{6}\"{7}{8}: \"{9}\".", rsConnectedHardwareDoesNotSupportSelectedValue, Environment.NewLine, rsOption, labelWiegandInterfaceFunction.Text, Environment.NewLine, rsValue, comboBoxWiegandInterfaceFunction.Items[comboBoxWiegandInterfaceFunction.SelectedIndex], Environment.NewLine, rsValueWillBeSetTo, comboBoxWiegandInterfaceFunction.Items[0]));
 							comboBoxWiegandInterfaceFunction.SelectedIndex = 0;
 						}
 						break;
@@ -43,12 +43,12 @@ namespace RenvaRex.Controls
 						}
 						else if (_reader.SupportsEntryReader)
 						{
-							RenvaRexMessageBox.Warning(string.Format("{0}{1}\t- {2}: \"{3}\"{4}\t- {5}: \"{6}\"{7}{8}: \"{9}\".", rsConnectedHardwareDoesNotSupportSelectedValue, Environment.NewLine, rsOption, labelWiegandInterfaceFunction.Text, Environment.NewLine, rsValue, comboBoxWiegandInterfaceFunction.Items[comboBoxWiegandInterfaceFunction.SelectedIndex], Environment.NewLine, rsValueWillBeSetTo, comboBoxWiegandInterfaceFunction.Items[1]));
+							HiTMessageBox.Warning(string.Format("{0}{1}\t- {2}: \"{3}\"{4}\t- {5}: \"{6}\"{7}{8}: \"{9}\".", rsConnectedHardwareDoesNotSupportSelectedValue, Environment.NewLine, rsOption, labelWiegandInterfaceFunction.Text, Environment.NewLine, rsValue, comboBoxWiegandInterfaceFunction.Items[comboBoxWiegandInterfaceFunction.SelectedIndex], Environment.NewLine, rsValueWillBeSetTo, comboBoxWiegandInterfaceFunction.Items[1]));
 							comboBoxWiegandInterfaceFunction.SelectedIndex = 1;
 						}
 						else
 						{
-							RenvaRexMessageBox.Warning(string.Format("{0}{1}\t- {2}: \"{3}\"{4}\t- {5}: \"{6}\"{7}{8}: \"{9}\".", rsConnectedHardwareDoesNotSupportSelectedValue, Environment.NewLine, rsOption, labelWiegandInterfaceFunction.Text, Environment.NewLine, rsValue, comboBoxWiegandInterfaceFunction.Items[comboBoxWiegandInterfaceFunction.SelectedIndex], Environment.NewLine, rsValueWillBeSetTo, comboBoxWiegandInterfaceFunction.Items[0]));
+							HiTMessageBox.Warning(string.Format("{0}{1}\t- {2}: \"{3}\"{4}\t- {5}: \"{6}\"{7}{8}: \"{9}\".", rsConnectedHardwareDoesNotSupportSelectedValue, Environment.NewLine, rsOption, labelWiegandInterfaceFunction.Text, Environment.NewLine, rsValue, comboBoxWiegandInterfaceFunction.Items[comboBoxWiegandInterfaceFunction.SelectedIndex], Environment.NewLine, rsValueWillBeSetTo, comboBoxWiegandInterfaceFunction.Items[0]));
 							comboBoxWiegandInterfaceFunction.SelectedIndex = 0;
 						}
 
@@ -220,7 +220,7 @@ namespace RenvaRex.Controls
 				}
 				catch (Exception exception)
 				{
-					RenvaRexMessageBox.Exception(exception);
+					HiTMessageBox.Exception(exception);
 				}
 			}
 		}

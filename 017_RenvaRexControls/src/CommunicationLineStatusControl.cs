@@ -269,12 +269,12 @@ namespace RenvaRex.Controls
         {
           // Any failure while finding or opening the window is reported in a message box instead
           // of leaving the click handler.
-          RenvaRexMessageBox.Exception(ex);
+          HiTMessageBox.Exception(ex);
         }
       }
       else
       {
-        RenvaRexMessageBox.Information(rsSystemIsOffline);
+        HiTMessageBox.Information(rsSystemIsOffline);
       }
     }
 

@@ -151,7 +151,7 @@ namespace RenvaRex.Controls
         }
         catch(Exception x)
         {
-          RenvaRexMessageBox.Exception(x);
+          HiTMessageBox.Exception(x);
         }
 
         try
@@ -177,7 +177,7 @@ namespace RenvaRex.Controls
         }
         catch (Exception x)
         {
-          RenvaRexMessageBox.Exception(x);
+          HiTMessageBox.Exception(x);
         }
 
         try
@@ -269,7 +269,7 @@ namespace RenvaRex.Controls
         }
         catch(Exception x)
         {
-          RenvaRexMessageBox.Exception(x);
+          HiTMessageBox.Exception(x);
         }
       }
     }

@@ -360,7 +360,7 @@ namespace RenvaRex.Controls
 					// header and Lines is empty. Without one, it is the single data line.
 					if (((_import.Lines.Count == 0 && _import.Header) || (_import.Lines.Count == 1 && !_import.Header)) && _import.MaxCols == 1)
 					{
-						RenvaRexMessageBox.Warning(rsInvalidDataFormat);
+						HiTMessageBox.Warning(rsInvalidDataFormat);
 						return;
 					}
 					DataTable table = new DataTable();
@@ -404,7 +404,7 @@ namespace RenvaRex.Controls
 				catch (Exception ecp)
 				{
 					Cursor.Current = Cursors.Default;
-					RenvaRexMessageBox.Exception(ecp);
+					HiTMessageBox.Exception(ecp);
 					// A failed parse keeps Next disabled, so the mapping step cannot open on stale
 					// data.
 					buttonNext.Enabled = false;
@@ -451,7 +451,7 @@ namespace RenvaRex.Controls
 			catch (Exception ecp)
 			{
 				Cursor.Current = Cursors.Default;
-				RenvaRexMessageBox.Exception(ecp);
+				HiTMessageBox.Exception(ecp);
 			}
 		}
 		private void headerCell_SelectedItemChanged(object sender, EventArgs e)
@@ -509,7 +509,7 @@ namespace RenvaRex.Controls
 			}
 			catch (Exception ecp)
 			{
-				RenvaRexMessageBox.Exception(ecp);
+				HiTMessageBox.Exception(ecp);
 			}
 		}
 		
@@ -555,7 +555,7 @@ namespace RenvaRex.Controls
 				// is still filled, but DialogResult is OK only for an import without errors.
 				if (_importErrors.Count > 0)
 				{
-					RenvaRexMessageBox.Warning(string.Format(rsDataContainsErrors, _importErrors.Count));
+					HiTMessageBox.Warning(string.Format(rsDataContainsErrors, _importErrors.Count));
 				}
 				else
 					DialogResult = DialogResult.OK;
@@ -598,7 +598,7 @@ namespace RenvaRex.Controls
 			catch (Exception ecp)
 			{
 				Cursor.Current = Cursors.Default;
-				RenvaRexMessageBox.Exception(ecp);
+				HiTMessageBox.Exception(ecp);
 			}
 		}
 		private void dataGridViewPreview_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)

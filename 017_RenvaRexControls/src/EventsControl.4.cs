@@ -13,7 +13,7 @@ using RALLARIO.Winform.Utils;
 
 namespace RenvaRex.Controls
 {
-    public partial class EventsControl : UserControl, IRenvaRexControl, ITranslatable
+    public partial class EventsControl : UserControl, IHiTControl, ITranslatable
     {
         private void pictureBoxFilterEnterCardID_Click(object sender, EventArgs e)
         {
@@ -469,7 +469,7 @@ namespace RenvaRex.Controls
             }
             catch (Exception ex)
             {
-                RenvaRexMessageBox.Exception(ex);
+                HiTMessageBox.Exception(ex);
             }
         }
 
@@ -483,7 +483,7 @@ namespace RenvaRex.Controls
             }
             catch (Exception ex)
             {
-                RenvaRexMessageBox.Exception(ex);
+                HiTMessageBox.Exception(ex);
             }
         }
 

@@ -217,10 +217,10 @@ namespace RenvaRex.Controls
         /// Shared placeholder entries for the "all" and "manually entered" filter choices; they
         /// start as null and are created once for every instance of the control.
         /// </summary>
-        private static User _userAll = null;
-        private static IDDescription _idDescriptionAll = null;
-        private static IDDescription _idDescriptionManually = null;
-        private static KeyCodeDescription _keyCodeAll = null;
+        private User _userAll = null;
+        private IDDescription _idDescriptionAll = null;
+        private IDDescription _idDescriptionManually = null;
+        private KeyCodeDescription _keyCodeAll = null;
 
         /// <summary>
         /// Filter list icons are static so that all instances share a single copy of each image.

@@ -68,7 +68,7 @@ namespace RenvaRex.Controls
                         openDoorToolStripMenuItem.Tag = reader;
                         // The second output is offered only when the reader supports configuring
                         // it and its current function is not the error value.
-                        activate2ndOutputFunctionToolStripMenuItem.Enabled = line.Enabled && reader.Enabled && reader.LicenseSystemReader && reader.SupportsOutput2FunctionConfiguration && reader.Output2Function != Line.Output2Functions.Error;
+                        activate2ndOutputFunctionToolStripMenuItem.Enabled = line.Enabled && reader.Enabled && reader.LicenseSystemReader && reader.SupportsOutput2FunctionConfiguration && reader.Output2Function != JalvoNix.ELDARA.DeviceSetting.Output2Functions.None;
                         activate2ndOutputFunctionToolStripMenuItem.Tag = reader;
                         upgradeDeviceTFFWToolStripMenuItem1.Enabled = true;
                     }
@@ -229,7 +229,7 @@ namespace RenvaRex.Controls
             // raised when no one is subscribed.
             if (((ToolStripMenuItem)sender).Tag is Reader && OpenDoorRequested != null)
             {
-                OpenDoorRequested((Reader)((ToolStripMenuItem)sender).Tag);
+                OpenDoorRequested((Reader)((ToolStripMenuItem)sender).Tag, null);
             }
         }//openDoorToolStripMenuItem
 
@@ -240,7 +240,7 @@ namespace RenvaRex.Controls
         {
             if (((ToolStripMenuItem)sender).Tag is Reader && ActivateSecondOutputFunctionRequested != null)
             {
-                ActivateSecondOutputFunctionRequested((Reader)((ToolStripMenuItem)sender).Tag);
+                ActivateSecondOutputFunctionRequested((Reader)((ToolStripMenuItem)sender).Tag, null);
             }
         }//activate2ndOutputFunctionToolStripMenuItem
 

@@ -520,7 +520,7 @@ namespace RenvaRex.Controls
 			{
                 // The sender must be the Communication instance, because the cast throws
                 // otherwise.
-                c.CommunicationStatusChanged(sender, ((Communication)sender).Active);
+                c.CommunicationStatusChanged(sender, ((RenvaRex.Classes.Communication)sender).Active);
             }      
 		}
 

@@ -154,7 +154,7 @@ namespace RenvaRex.Controls
                     // The second output can only be triggered when the reader is enabled,
                     // licensed, supports configuring output 2 and has a function set for it. Being
                     // online alone is not enough.
-                    activate2ndOutputFunctionToolStripMenuItem.Enabled = _online && reader.Enabled && reader.LicenseSystemReader && reader.SupportsOutput2FunctionConfiguration && reader.Output2Function != Output2Functions.Disabled;
+                    activate2ndOutputFunctionToolStripMenuItem.Enabled = _online && reader.Enabled && reader.LicenseSystemReader && reader.SupportsOutput2FunctionConfiguration && reader.Output2Function != JalvoNix.ELDARA.DeviceSetting.Output2Functions.None;
                 }
 				else
 				{
@@ -597,7 +597,7 @@ namespace RenvaRex.Controls
 				{
 					if (OpenDoorRequested != null)
 					{
-						OpenDoorRequested(reader);
+						OpenDoorRequested(reader, null);
 					}
 				}
 				else
@@ -617,7 +617,7 @@ namespace RenvaRex.Controls
                 {
                     if (ActivateSecondOutputFunctionRequested != null)
                     {
-                        ActivateSecondOutputFunctionRequested(reader);
+                        ActivateSecondOutputFunctionRequested(reader, null);
                     }
                 }
                 else

@@ -466,7 +466,7 @@ namespace RenvaRex.Controls
             this.tableLayoutPanelPatterns.SetColumnSpan(this.numericUpDownCollectingIDsIndex, 2);
             this.numericUpDownCollectingIDsIndex.Location = new System.Drawing.Point(74, 29);
             this.numericUpDownCollectingIDsIndex.Maximum = new decimal(new int[] {
-            0,
+            1000000,
             0,
             0,
             0});

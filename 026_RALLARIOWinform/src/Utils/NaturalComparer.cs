@@ -9,8 +9,15 @@ namespace RALLARIO.Winform.Utils;
 /// </summary>
 public class NaturalComparer : IComparer<string>
 {
+    /// <summary>
+    /// Compares whole strings (case-insensitively), as for card IDs, instead of in natural order.
+    /// </summary>
+    public bool CompareAsStrings { get; set; }
+
     public int Compare(string x, string y)
     {
+        if (CompareAsStrings)
+            return string.Compare(x, y, StringComparison.CurrentCultureIgnoreCase);
         if (x == null || y == null)
             return x == y ? 0 : (x == null ? -1 : 1);
         int i = 0, j = 0;
