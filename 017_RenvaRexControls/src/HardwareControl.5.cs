@@ -112,7 +112,7 @@ namespace RenvaRex.Controls
         }
 
         /// <summary>
-        /// The page shown in the advanced reader setting.
+        /// The page shown in the advanced reader setting (0..5; -1 while none is shown).
         /// </summary>
         public Dictionary<string, string> Setting
         {
@@ -122,7 +122,7 @@ namespace RenvaRex.Controls
             }
             set
             {
-                if (value != null && value.TryGetValue("SelectedPage", out string page) && int.TryParse(page, out int index))
+                if (value != null && value.TryGetValue("SelectedPage", out string page) && int.TryParse(page, out int index) && index >= 0 && index <= 5)
                     _advancedReaderControl.SelectedPage = index;
             }
         }

@@ -99,9 +99,10 @@ namespace RenvaRex.Controls
             _applicationControls = applicationControls;
             InitializeComponent();
             dataGridViewUsers.AutoGenerateColumns = false;
-            textBoxCollectingIDsLastNamePattern.Text = rsDefaultLastNamePattern;
-            textBoxCollectingIDsLabelPattern.Text = rsDefaultLabelPattern;
-            // The default patterns belong to the new document; they are no change of it.
+            CollectingCardsLastNamePattern = _applicationControls.Application.CollectingCardsLastNamePattern;
+            CollectingCardsLabelPattern = _applicationControls.Application.CollectingCardsLabelPattern;
+            CollectingCardsIndex = _applicationControls.Application.CollectingCardsIndex;
+            // Showing the document's patterns is no change of it.
             _applicationControls.Application.Changed = false;
             timerTextBoxHIDDeviceTimeout.Interval = HIDDeviceTimeout;
             _applicationControls.Application.OnCardRecordRead += Application_OnCardRecordRead;
