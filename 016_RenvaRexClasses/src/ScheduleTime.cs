@@ -8,6 +8,7 @@ namespace RenvaRex.Classes
     /// <summary>
     /// One time of day as hour and minute; new instances start with Changed set to true.
     /// </summary>
+    [System.ComponentModel.TypeConverter(typeof(ScheduleTimeConverter))]
     public class ScheduleTime : XmlLoadSave, IChanged, IHiTClass, IComparable, ISqlLoadSave
     {
         private bool _changed = true;

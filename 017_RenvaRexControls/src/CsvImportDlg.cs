@@ -208,6 +208,9 @@ namespace RenvaRex.Controls
 
 			_import.Types.Add(typeof(User));
 			_import.CellImportError += _im_CellImportError;
+			// Mono's DataGridView passes a header click only to ColumnHeaderMouseClick, not to the header cell.
+			if (Type.GetType("Mono.Runtime") != null)
+				dataGridViewAssignColumns.ColumnHeaderMouseClick += (s, e) => (dataGridViewAssignColumns.Columns[e.ColumnIndex].HeaderCell as DataGridViewComboBoxHeaderCell)?.ShowDropDown();
 
 			// The step is set before the encodings are loaded, so the first panel is docked and
 			// shown from the start.

@@ -223,6 +223,12 @@ namespace RenvaRex.Controls
 
             Rectangle drawArea = new Rectangle(_dropDownButtonLocation, _dropDownButtonSize);
 
+            // The renderer needs visual styles (absent under Mono); otherwise a classic button.
+            if (!ComboBoxRenderer.IsSupported)
+            {
+                ControlPaint.DrawComboButton(graphics, drawArea, _comboBoxState == ComboBoxState.Pressed ? ButtonState.Pushed : ButtonState.Normal);
+                return;
+            }
             ComboBoxRenderer.DrawTextBox(graphics, drawArea, _comboBoxState);
             ComboBoxRenderer.DrawDropDownButton(graphics, drawArea, _comboBoxState);
         }
@@ -245,7 +251,11 @@ namespace RenvaRex.Controls
         protected override void OnMouseClick(DataGridViewCellMouseEventArgs e)
         {
             base.OnMouseClick(e);
+            ShowDropDown();
+        }
 
+        internal void ShowDropDown()
+        {
             // The point is in grid client coordinates: the cell's right edge, at the cell's
             // height. BelowLeft aligns the menu's right edge there. A click anywhere in the cell
             // opens it, not only on the button.

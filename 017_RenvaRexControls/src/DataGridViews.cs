@@ -75,7 +75,9 @@ namespace RenvaRex.Controls
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text box cell puts its own TextBox in place of the EditType control, so it is skipped there.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
             // The editing control is assumed to be a PermissionControl. Schedules is assigned
             // before the null check, so a different editing control would throw here.
@@ -101,6 +103,8 @@ namespace RenvaRex.Controls
                     return;
                 }
 
+                // Mono hands the grid to the editing control only after this method.
+                control.EditingControlDataGridView = this.DataGridView;
                 control.EditingControlFormattedValue = text;
             }
         }
@@ -108,6 +112,15 @@ namespace RenvaRex.Controls
         public override void DetachEditingControl()
         {
             base.DetachEditingControl();
+        }
+
+        /// <summary>
+        /// The editor's value is the schedule number (a byte), kept as it is; Mono parses it before
+        /// CellValidating and rejects a value that is not a string.
+        /// </summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            return formattedValue is byte ? formattedValue : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
         }
         #endregion
     }

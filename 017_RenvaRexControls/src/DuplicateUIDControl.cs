@@ -113,23 +113,14 @@ namespace RenvaRex.Controls
             // Setting Width and Height raises Resize again, so the handler unhooks itself to avoid
             // recursing.
             this.Resize -= DuplicateUIDControl_Resize;
-            if (this.VerticalScroll.Visible)
-            {
-                // Widens by a scroll-bar allowance so the bar doesn't cover the names.
-                this.Width = _computedWidth + System.Windows.Forms.SystemInformation.VerticalScrollBarArrowHeight;
-            }
-            else
-            {
-                this.Width = _computedWidth;
-            }
-            if (this.HorizontalScroll.Visible)
-            {
-                this.Height = _computedHeight + System.Windows.Forms.SystemInformation.HorizontalScrollBarHeight;
-            }
-            else
-            {
-                this.Height = _computedHeight;
-            }
+            // Widens by a scroll-bar allowance so the bar doesn't cover the names. The size is set
+            // only when it differs: Mono raises Resize again for an unchanged size, without end.
+            int width = this.VerticalScroll.Visible ? _computedWidth + System.Windows.Forms.SystemInformation.VerticalScrollBarArrowHeight : _computedWidth;
+            int height = this.HorizontalScroll.Visible ? _computedHeight + System.Windows.Forms.SystemInformation.HorizontalScrollBarHeight : _computedHeight;
+            if (this.Width != width)
+                this.Width = width;
+            if (this.Height != height)
+                this.Height = height;
             this.Resize += DuplicateUIDControl_Resize;
         }
 

@@ -197,6 +197,7 @@ namespace RenvaRex.Controls
             this.panelReadingStatus.Controls.Add(this.pictureBoxCancelReading);
             this.panelStatus.Dock = DockStyle.Top;
             this.panelStatus.Height = 30;
+            this.panelStatus.Controls.Add(this.panelPaging);
             this.panelStatus.Controls.Add(this.panelReadingStatus);
             this.panelStatus.Controls.Add(this.panelReadStatus);
             this.panelStatus.Controls.Add(this.labelEvents);
@@ -249,7 +250,6 @@ namespace RenvaRex.Controls
             // EventsControl
             //
             this.Controls.Add(this.dataGridViewSystemEvents);
-            this.Controls.Add(this.panelPaging);
             this.Controls.Add(this.panelStatus);
             this.Controls.Add(this.panelNavigatorContainer);
             this.Name = "EventsControl";

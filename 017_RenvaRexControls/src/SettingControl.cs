@@ -36,7 +36,7 @@ namespace RenvaRex.Controls
         [Translatable] private static string rsCheckForUpdates = "Check for updates";
         [Translatable] private static string rsExit = "Exit";
         [Translatable] private static string rsPasswordChanged = "The password was changed.";
-        [Translatable] private static string rsDuplicateCardIDs = "Some users share a card ID; only the first of them gets the permission.";
+        [Translatable] private static string rsDuplicateCardIDs = "Some users share a card ID; it is sent for none of them.";
         [Translatable] private static string rsDataSent = "The data were sent to the system.";
         [Translatable] private static string rsNoNewVersion = "No newer version is available.";
         [Translatable] private static string rsSystemIsOffline = "The system is not connected.";

@@ -3,6 +3,7 @@
 // written to it in memory.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using JalvoNix.ELDARA;
 
 namespace ModuleStandIn
@@ -71,6 +72,7 @@ namespace ModuleStandIn
 		private void OpenDoor()
 		{
 			_doorReleasedUntil = DateTime.Now.AddSeconds(Math.Max((byte)1, _cfg[0]));
+			Console.WriteLine("Module {0}: door released for {1} s", Address, Math.Max((byte)1, _cfg[0]));
 		}
 
 		/// <summary>
@@ -146,17 +148,22 @@ namespace ModuleStandIn
 					return new byte[0];
 				case RequestTypes.SetCardWithFlags:
 					_cards[(ushort)(data[0] + (data[1] << 8))] = data;
+					Console.WriteLine("Module {0}: card record {1}", Address, BitConverter.ToString(data));
 					return new byte[0];
 				case RequestTypes.GetCardWithFlags:
 					replyType = CardWithFlagsReply;
 					return Stored(_cards, (ushort)(data[0] + (data[1] << 8)), 19, data);
 				case RequestTypes.SetPlan:
 					_schedules[data[0]] = data;
+					if (data.Skip(1).Any(b => b != 0))
+						Console.WriteLine("Module {0}: schedule {1}", Address, BitConverter.ToString(data));
 					return new byte[0];
 				case RequestTypes.GetPlan:
 					return Stored(_schedules, data[0], 65, data);
 				case RequestTypes.SetHoliday:
 					_holidays[data[0]] = data;
+					if (data.Skip(1).Any(b => b != 0))
+						Console.WriteLine("Module {0}: holiday {1}", Address, BitConverter.ToString(data));
 					return new byte[0];
 				case RequestTypes.GetHoliday:
 					return Stored(_holidays, data[0], 3, data);
