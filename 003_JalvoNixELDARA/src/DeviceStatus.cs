@@ -55,15 +55,14 @@ namespace JalvoNix.ELDARA
 		public CardStatuses CardStatus { get { return (CardStatuses)_data[1]; } }
 
 		/// <summary>
-		/// 8 bytes card code, least significant byte first (as CardRecord.CardId).
+		/// 8 bytes card code as the module sends it, most significant byte first.
 		/// </summary>
 		public byte[] CardCode
 		{
 			get
 			{
 				byte[] code = new byte[8];
-				for (int i = 0; i < 8; i++)
-					code[i] = _data[9 - i];
+				Array.Copy(_data, 2, code, 0, 8);
 				return code;
 			}
 		}
@@ -73,7 +72,7 @@ namespace JalvoNix.ELDARA
 		/// </summary>
 		public ulong CardId
 		{
-			get { return CardStatus == CardStatuses.CS_NONE ? 0 : BitConverter.ToUInt64(CardCode, 0); }
+			get { byte[] code = CardCode; Array.Reverse(code); return CardStatus == CardStatuses.CS_NONE ? 0 : BitConverter.ToUInt64(code, 0); }
 		}
 	}
 }

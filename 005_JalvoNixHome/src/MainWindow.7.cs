@@ -493,6 +493,8 @@ namespace JalvoNix.Home
         void _communication_StatusChanged(object sender, EventArgs e)
         {
             if (InvokeRequired) { Invoke(new EventHandler(_communication_StatusChanged), new object[] { sender, e }); return; }
+            // A late status of a communication already closed and replaced is not shown.
+            if (sender != _communication) { return; }
 
             #region Set databaseToolStripButton
 
