@@ -205,6 +205,8 @@ namespace JalvoNix.Tests
                 communication.UploadAccessRights();
                 // The settings read from the module go to the database before it goes away.
                 Assert.True(SpinWait.SpinUntil(() => communication.CommandsCount == 0 && db.GetModules().Single().DeviceSettingRead, 20000), "upload not finished");
+                // The communication thread's own database work after the upload (module info) ends first.
+                Thread.Sleep(1000);
                 File.Move(file, file + ".away");
                 _standIn.Process.StandardInput.WriteLine("1 " + CardHex.TrimStart('0'));
                 Assert.True(lost.Wait(10000), "database loss not reported");
