@@ -11,21 +11,26 @@ using Xunit;
 namespace JalvoNix.Tests
 {
 	/// <summary>
-	/// The module stand-in (stubs/ModuleStandIn) as a process on a free loopback port, module at address 1.
+	/// The module stand-in (stubs/ModuleStandIn) as a process on a free loopback port; by default a REM67
+	/// with firmware 6.05 at address 1.
 	/// </summary>
 	public class ModuleStandInProcess : IDisposable
 	{
 		public readonly int Port;
 		public readonly Process Process;
 
-		public ModuleStandInProcess()
+		public ModuleStandInProcess() : this("--type REM67 --firmware 6.05 1")
+		{
+		}
+
+		internal ModuleStandInProcess(string modules)
 		{
 			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 			free.Start();
 			Port = ((IPEndPoint)free.LocalEndpoint).Port;
 			free.Stop();
 			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModuleStandIn.exe");
-			ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --type REM67 --firmware 6.05 1", exe, Port));
+			ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} {2}", exe, Port, modules));
 			start.UseShellExecute = false;
 			start.RedirectStandardInput = true;
 			start.RedirectStandardOutput = true;

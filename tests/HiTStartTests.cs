@@ -144,18 +144,9 @@ namespace JalvoNix.Tests
 		{
 			// Module 1 has firmware before 6.1 (every module a system reader); module 2 has 6.05 and,
 			// like every stand-in module, no licence bits.
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			int tcpPort = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
-			ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --type REM67 --firmware 6.05 1:APB_Prox_MF:5.11 2",
-				Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModuleStandIn.exe"), tcpPort));
-			start.UseShellExecute = false;
-			start.RedirectStandardInput = true;
-			start.RedirectStandardOutput = true;
-			using (Process standIn = Process.Start(start))
+			using (ModuleStandInProcess standIn = new ModuleStandInProcess("--type REM67 --firmware 6.05 1:APB_Prox_MF:5.11 2"))
 			{
-				Assert.Contains("listening", standIn.StandardOutput.ReadLine());
+				int tcpPort = standIn.Port;
 				MainWindow window = Start();
 				try
 				{
@@ -189,8 +180,8 @@ namespace JalvoNix.Tests
 					controls.WriteConfiguration(new PermissionUploadData(app), new List<Reader>());
 					Pump(() => events.Any(e => e.EventId == (byte)DeviceEvent.EventTypes.Type_F1), "the end of the upload");
 
-					standIn.StandardInput.WriteLine("1 A1B2C3D4E5");
-					standIn.StandardInput.WriteLine("2 A1B2C3D4E5");
+					standIn.Process.StandardInput.WriteLine("1 A1B2C3D4E5");
+					standIn.Process.StandardInput.WriteLine("2 A1B2C3D4E5");
 					Pump(() => events.Count(e => e.CardId == user.Uid) == 2, "both card events");
 					Assert.Equal((byte)DeviceEvent.EventTypes.AccessGranted, events.Single(e => e.CardId == user.Uid && e.ReaderId == line.Readers[0].Id).EventId);
 					Assert.Equal((byte)DeviceEvent.EventTypes.AccessDeniedNotValidUser, events.Single(e => e.CardId == user.Uid && e.ReaderId == line.Readers[1].Id).EventId);
@@ -198,7 +189,6 @@ namespace JalvoNix.Tests
 				finally
 				{
 					Stop(window);
-					standIn.Kill();
 				}
 			}
 		}

@@ -22,33 +22,10 @@ namespace JalvoNix.Tests
     /// The module stand-in as a system reader (APB_Prox_MF, firmware 5.11) at address 1 on a free
     /// loopback port.
     /// </summary>
-    public class SystemReaderStandIn : IDisposable
+    public class SystemReaderStandIn : ModuleStandInProcess
     {
-        public readonly int Port;
-        public readonly Process Process;
-
-        public SystemReaderStandIn()
+        public SystemReaderStandIn() : base("--type APB_Prox_MF --firmware 5.11 1")
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            Port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModuleStandIn.exe");
-            ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --type APB_Prox_MF --firmware 5.11 1", exe, Port));
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = true;
-            start.RedirectStandardOutput = true;
-            ManualResetEventSlim listening = new ManualResetEventSlim();
-            Process = Process.Start(start);
-            Process.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains("listening")) listening.Set(); };
-            Process.BeginOutputReadLine();
-            Assert.True(listening.Wait(20000), "stand-in did not start");
-        }
-
-        public void Dispose()
-        {
-            Process.Kill();
-            Process.Dispose();
         }
     }
 
@@ -64,20 +41,6 @@ namespace JalvoNix.Tests
         public HomeCommunicationTests(SystemReaderStandIn standIn)
         {
             _standIn = standIn;
-        }
-
-        private static SQLServerCEDatabase NewDatabase(string file)
-        {
-            string connectionString = DatabaseInfo.SQLServerCE35ConnectionString(file);
-            SQLServerCEDatabase db = new SQLServerCEDatabase(connectionString);
-            db.CreateDatabase(connectionString, file, "1033");
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            db.ExecuteScript(ScriptLoader.LoadScript(Path.Combine(folder, ScriptInfo.ScriptFileNames[0])));
-            db.Open();
-            for (int i = db.Version; i < ScriptInfo.ScriptFileNames.Length; i++)
-                db.ExecuteScript(ScriptLoader.LoadScript(Path.Combine(folder, ScriptInfo.ScriptFileNames[i])));
-            db.Open();
-            return db;
         }
 
         /// <summary>
@@ -134,7 +97,7 @@ namespace JalvoNix.Tests
         [Fact]
         public void Upload_PutsThePersonsCardInTheModule_AndItsEventReachesTheDatabase()
         {
-            SQLServerCEDatabase db = NewDatabase(Path.Combine(Path.GetTempPath(), "jalvonix-comm-" + Guid.NewGuid().ToString("N") + ".sdf"));
+            SQLServerCEDatabase db = HomeDataTests.NewDatabase();
             Module module = NewSite(db);
             EmbeddedCommunication communication = new EmbeddedCommunication(db);
             BlockingCollection<long> read = new BlockingCollection<long>();
@@ -160,7 +123,7 @@ namespace JalvoNix.Tests
         [Fact]
         public void UploadSettings_WritesTheStoredSettingsToASystemReader()
         {
-            SQLServerCEDatabase db = NewDatabase(Path.Combine(Path.GetTempPath(), "jalvonix-settings-" + Guid.NewGuid().ToString("N") + ".sdf"));
+            SQLServerCEDatabase db = HomeDataTests.NewDatabase();
             NewSite(db);
             EmbeddedCommunication communication = new EmbeddedCommunication(db);
             communication.Open(false, 1);
@@ -192,7 +155,7 @@ namespace JalvoNix.Tests
         public void EventsQueuedWhileTheDatabaseIsAway_AreWrittenToTheLostEventsCsv_AndImportedBack()
         {
             string file = Path.Combine(Path.GetTempPath(), "jalvonix-lost-" + Guid.NewGuid().ToString("N") + ".sdf");
-            SQLServerCEDatabase db = NewDatabase(file);
+            SQLServerCEDatabase db = HomeDataTests.NewDatabase(file);
             Module module = NewSite(db);
             EmbeddedCommunication communication = new EmbeddedCommunication(db);
             ManualResetEventSlim lost = new ManualResetEventSlim();
@@ -277,7 +240,7 @@ namespace JalvoNix.Tests
         {
             int port;
             Process http = StartHttpStandIn(out port);
-            SQLServerCEDatabase db = NewDatabase(Path.Combine(Path.GetTempPath(), "jalvonix-camera-" + Guid.NewGuid().ToString("N") + ".sdf"));
+            SQLServerCEDatabase db = HomeDataTests.NewDatabase();
             Module module = NewSite(db);
             JalvoNix.Home.BaseClasses.Camera camera = new JalvoNix.Home.BaseClasses.Camera(0, "Door camera", string.Empty,
                 string.Format("http://127.0.0.1:{0}/snapshot.jpg", port), string.Empty, "admin", "secret", 0, 5000);

@@ -15,7 +15,7 @@ namespace JalvoNix.Tests
     /// </summary>
     public class HomeDataTests
     {
-        private static string NewFile(string extension)
+        internal static string NewFile(string extension)
         {
             return Path.Combine(Path.GetTempPath(), "jalvonix-home-" + Guid.NewGuid().ToString("N") + extension);
         }
@@ -33,9 +33,13 @@ namespace JalvoNix.Tests
         /// <summary>
         /// A new database file: created, given the first script, opened and upgraded.
         /// </summary>
-        private static SQLServerCEDatabase NewDatabase()
+        internal static SQLServerCEDatabase NewDatabase()
         {
-            string file = NewFile(".sdf");
+            return NewDatabase(NewFile(".sdf"));
+        }
+
+        internal static SQLServerCEDatabase NewDatabase(string file)
+        {
             string connectionString = DatabaseInfo.SQLServerCE35ConnectionString(file);
             SQLServerCEDatabase db = new SQLServerCEDatabase(connectionString);
             db.CreateDatabase(connectionString, file, "1033");

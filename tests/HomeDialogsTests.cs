@@ -22,25 +22,6 @@ namespace JalvoNix.Tests
     /// </summary>
     public class HomeDialogsTests
     {
-        private static string NewFile(string extension)
-        {
-            return Path.Combine(Path.GetTempPath(), "jalvonix-dialogs-" + Guid.NewGuid().ToString("N") + extension);
-        }
-
-        private static SQLServerCEDatabase NewDatabase()
-        {
-            string file = NewFile(".sdf");
-            string connectionString = DatabaseInfo.SQLServerCE35ConnectionString(file);
-            SQLServerCEDatabase db = new SQLServerCEDatabase(connectionString);
-            db.CreateDatabase(connectionString, file, "1033");
-            for (int i = 0; i < ScriptInfo.ScriptFileNames.Length; i++)
-            {
-                db.ExecuteScript(ScriptLoader.LoadScript(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ScriptInfo.ScriptFileNames[i])));
-                db.Open();
-            }
-            return db;
-        }
-
         private static Person NewPerson(IDatabaseServices db, string family, string cardCode)
         {
             Person person = new Person();
@@ -99,8 +80,8 @@ namespace JalvoNix.Tests
         [Fact]
         public void H7_CsvImportCreatesThePersons_AndExportWritesThem()
         {
-            SQLServerCEDatabase db = NewDatabase();
-            string csv = NewFile(".csv");
+            SQLServerCEDatabase db = HomeDataTests.NewDatabase();
+            string csv = HomeDataTests.NewFile(".csv");
             // A line with an invalid card ID and a line whose card is already taken are left out.
             File.WriteAllText(csv, "Person.Family;Person.Name 1;Card.Code;Card.Description\r\n"
                 + "Horak;Jiri;00000000000000A1;Blue tag\r\nKral;Adam;;\r\nBad;Row;XYZ!;\r\nDup;Row;00000000000000a1;\r\n", Encoding.Unicode);
@@ -114,7 +95,7 @@ namespace JalvoNix.Tests
             Assert.Equal(1, refreshed);
             Assert.Contains("Imported persons: 2", messages.Single());
 
-            string export = NewFile(".csv");
+            string export = HomeDataTests.NewFile(".csv");
             Answer<ExportCSVDlg>(messages, d => Get<TextBox>(d, "textBox1").Text = export, d => Get<Button>(d, "okBtn").PerformClick());
             Assert.Equal(DialogResult.OK, new ExportCSVDlg(db).ShowDialog());
             string[] lines = File.ReadAllLines(export, Encoding.Unicode);
@@ -131,11 +112,11 @@ namespace JalvoNix.Tests
         [Fact]
         public void H13_BackupThenRestore_GivesTheSameDataBack_NotWhileCommunicating()
         {
-            SQLServerCEDatabase db = NewDatabase();
+            SQLServerCEDatabase db = HomeDataTests.NewDatabase();
             NewPerson(db, "Novak", "00000000000000B2");
             Person gone = NewPerson(db, "Svoboda", null);
             string before = Persons(db);
-            string backup = NewFile(".sdf");
+            string backup = HomeDataTests.NewFile(".sdf");
             List<string> messages = new List<string>();
 
             EditGeneralSettingsDlg dlg = new EditGeneralSettingsDlg(db);
@@ -166,7 +147,7 @@ namespace JalvoNix.Tests
         [Fact]
         public void DeletedUsers_RestoresTheSelectedPerson()
         {
-            SQLServerCEDatabase db = NewDatabase();
+            SQLServerCEDatabase db = HomeDataTests.NewDatabase();
             Person person = NewPerson(db, "Gone", null);
             db.Delete(person);
             Answer<EditDeletedUsersDlg>(new List<string>(),

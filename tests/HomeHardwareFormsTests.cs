@@ -23,21 +23,6 @@ namespace JalvoNix.Tests
 	{
 		private int _warnings;
 
-		private static SQLServerCEDatabase NewDatabase()
-		{
-			string file = Path.Combine(Path.GetTempPath(), "jalvonix-hw-" + Guid.NewGuid().ToString("N") + ".sdf");
-			string connectionString = DatabaseInfo.SQLServerCE35ConnectionString(file);
-			SQLServerCEDatabase db = new SQLServerCEDatabase(connectionString);
-			db.CreateDatabase(connectionString, file, "1033");
-			string folder = AppDomain.CurrentDomain.BaseDirectory;
-			db.ExecuteScript(ScriptLoader.LoadScript(Path.Combine(folder, ScriptInfo.ScriptFileNames[0])));
-			db.Open();
-			for (int i = db.Version; i < ScriptInfo.ScriptFileNames.Length; i++)
-				db.ExecuteScript(ScriptLoader.LoadScript(Path.Combine(folder, ScriptInfo.ScriptFileNames[i])));
-			db.Open();
-			return db;
-		}
-
 		private static T Get<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
@@ -94,7 +79,7 @@ namespace JalvoNix.Tests
 		[Fact]
 		public void H8_EditHardware_SavesANetworkLineWithAModule()
 		{
-			SQLServerCEDatabase db = NewDatabase();
+			SQLServerCEDatabase db = HomeDataTests.NewDatabase();
 			Drive<EditHardwareDlg>(dlg =>
 			{
 				AddNetworkLine(dlg, "127.0.0.1");
@@ -126,7 +111,7 @@ namespace JalvoNix.Tests
 		[Fact]
 		public void H8_EditHardware_RefusesWhatTheCommunicationCannotUse()
 		{
-			SQLServerCEDatabase db = NewDatabase();
+			SQLServerCEDatabase db = HomeDataTests.NewDatabase();
 			int afterAddress = 0, afterDuplicate = 0, afterDelete = 0;
 			Drive<EditHardwareDlg>(dlg =>
 			{
@@ -156,7 +141,7 @@ namespace JalvoNix.Tests
 		[Fact]
 		public void H11_EditCameras_SavesACameraWithARule()
 		{
-			SQLServerCEDatabase db = NewDatabase();
+			SQLServerCEDatabase db = HomeDataTests.NewDatabase();
 			Module module = new Module();
 			module.Name = "Entrance";
 			module.HWAddress = 5;
@@ -189,7 +174,7 @@ namespace JalvoNix.Tests
 		[Fact]
 		public void H11_EditCameras_RefusesACameraWithoutLinkAndARuleWithoutModule()
 		{
-			SQLServerCEDatabase db = NewDatabase();
+			SQLServerCEDatabase db = HomeDataTests.NewDatabase();
 			int afterLink = 0;
 			Drive<EditCamerasDlg>(dlg =>
 			{

@@ -20,30 +20,10 @@ namespace JalvoNix.Tests
 	/// <summary>
 	/// The module stand-in as the Reader's module: an APB_Prox_MF with firmware 5.10 at bus address 1.
 	/// </summary>
-	public class ReaderModuleStandIn : IDisposable
+	public class ReaderModuleStandIn : ModuleStandInProcess
 	{
-		public readonly int Port;
-		public readonly Process Process;
-
-		public ReaderModuleStandIn()
+		public ReaderModuleStandIn() : base("--type APB_Prox_MF --firmware 5.10 1")
 		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			ProcessStartInfo info = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --type APB_Prox_MF --firmware 5.10 1",
-				Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModuleStandIn.exe"), Port));
-			info.UseShellExecute = false;
-			info.RedirectStandardInput = true;
-			info.RedirectStandardOutput = true;
-			Process = Process.Start(info);
-			Assert.Contains("listening", Process.StandardOutput.ReadLine());
-		}
-
-		public void Dispose()
-		{
-			Process.Kill();
-			Process.Dispose();
 		}
 	}
 
