@@ -330,7 +330,6 @@ namespace JalvoNix.Forms
             // 
             // okBtn, cancelBtn
             // 
-            okBtn.DialogResult = DialogResult.OK;
             okBtn.Location = new Point(440, 460);
             okBtn.Name = "okBtn";
             okBtn.Size = new Size(93, 30);
@@ -460,17 +459,16 @@ namespace JalvoNix.Forms
         {
             if (!ApplyCamera())
             {
-                DialogResult = DialogResult.None;
                 return;
             }
             try
             {
                 Save();
+                DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                DialogResult = DialogResult.None;
             }
         }
 

@@ -384,7 +384,6 @@ namespace JalvoNix.Forms
             // 
             // okBtn
             // 
-            okBtn.DialogResult = DialogResult.OK;
             okBtn.Location = new Point(562, 394);
             okBtn.Name = "okBtn";
             okBtn.Size = new Size(93, 30);
@@ -522,7 +521,6 @@ namespace JalvoNix.Forms
         {
             if (!ApplyCurrent())
             {
-                DialogResult = DialogResult.None;
                 return;
             }
             foreach (TreeNode node in treeView1.Nodes)
@@ -534,7 +532,6 @@ namespace JalvoNix.Forms
                     if (!used.Add(address))
                     {
                         MessageBox.Show(string.Format(rsAddressUsedTwice, address, node.Text), DiaText.WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        DialogResult = DialogResult.None;
                         treeView1.SelectedNode = child;
                         return;
                     }
@@ -543,11 +540,11 @@ namespace JalvoNix.Forms
             try
             {
                 Save();
+                DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                DialogResult = DialogResult.None;
             }
         }
 

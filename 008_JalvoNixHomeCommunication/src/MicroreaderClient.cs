@@ -31,7 +31,7 @@ namespace JalvoNix.Home.Communication
 
         private byte[] _receiveBuffer = new byte[256];
         // Pøeložená maska pro navolený poèet bitù ve vstupní funkci
-		private byte[] _cardMask = new byte[8];
+		private byte[] _cardMask = { 0xff, 0xff, 0xff, 0xff, 0xff, 0xff, 0xff, 0xff };
 
         /// <summary>
         /// Default of 64 bits means the whole eight-byte code passes unmasked until CardLength is

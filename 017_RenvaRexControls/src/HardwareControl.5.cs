@@ -203,7 +203,7 @@ namespace RenvaRex.Controls
             }
 
             if (treeViewHardware.SelectedNodes.Count == 1 && treeViewHardware.SelectedNodes[0].Tag == sender)
-                labelSelectedModuleInfo.Text = sender.ToString();
+                labelSelectedModuleInfo.Text = ((Reader)sender).DeviceInfoString();
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace RenvaRex.Controls
                     show = _readerControl;
                 }
                 labelModuleSetting.Text = reader.Name;
-                labelSelectedModuleInfo.Text = reader.ToString();
+                labelSelectedModuleInfo.Text = reader.DeviceInfoString();
             }
             else if (selected is Line line)
             {

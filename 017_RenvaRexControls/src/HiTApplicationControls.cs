@@ -20,6 +20,7 @@ namespace RenvaRex.Controls
 	{
 		public const int MaxDialogItems = 10;
 
+        [Translatable]
         internal static string rsUpgradeLink = "http://www.vendor.example/updates/hit_sw.xml";
 
         internal Form MainWindow
@@ -529,6 +530,7 @@ namespace RenvaRex.Controls
 		public HiTApplicationControls(Form mainWindow)
 		{
 			_mainWindow = mainWindow;
+			TranslationManager.LoadStrings(this);
 
 			_application = new HiTApplication();
 			_application.Communication.StatusChanged += Communication_StatusChanged;

@@ -500,11 +500,22 @@ namespace RenvaRex.Controls
         #endregion
 
         /// <summary>
-        /// The user has no plate number field: the number is kept in the note.
+        /// A plate camera hands the reader the plate's 24-bit code as a card: the plate gives the
+        /// user's card ID.
         /// </summary>
         private void enterPlateNumberToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            EnterIntoNote(rsEnterPlateNumber);
+            List<User> users = GetSelectedUsers();
+            if (users.Count != 1)
+                return;
+
+            string value = Microsoft.VisualBasic.Interaction.InputBox(rsEnterPlateNumber, rsEnterPlateNumber, string.Empty);
+            if (!string.IsNullOrEmpty(value))
+            {
+                users[0].CardID = Anpr.ToWiegand24String(value);
+                dataGridViewUsers.Refresh();
+                RefreshDescription();
+            }
         }
 
         /// <summary>

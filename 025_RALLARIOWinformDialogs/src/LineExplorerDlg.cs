@@ -42,7 +42,8 @@ namespace RALLARIO.Winform.Dialogs
             ClientSize = new Size(360, 100);
             timer.Tick += timer_Tick;
             Shown += (s, e) => Start();
-            FormClosed += (s, e) => { timer.Stop(); _line?.Close(); };
+            // The devices found leave the line before it closes, which would clear their device info.
+            FormClosed += (s, e) => { timer.Stop(); _devices.RemoveAll(d => !d.DeviceInfoIsRead); _devices.ForEach(_line.Unbind); _line.Close(); };
             LoadStrings();
         }
 
@@ -96,7 +97,7 @@ namespace RALLARIO.Winform.Dialogs
                     dlg.Icon = icon;
                 dlg._line = CreateLine(line);
                 dlg.ShowDialog(owner);
-                return dlg._devices.Where(d => d.DeviceInfoIsRead).ToList();
+                return dlg._devices;
             }
         }
 

@@ -34,6 +34,9 @@ namespace RenvaRex
 		public MainWindow()
 		{
 			Name = "MainWindow";
+			// The first language of LanguageDefinitions.xml is the active one, as in the Home program.
+			if (TranslationManager.Manager.LanguageDefinitionCollection.Count > 0)
+				TranslationManager.Manager.ActiveLanguage = TranslationManager.Manager.LanguageDefinitionCollection[0];
 			TranslationManager.LoadStrings(this);
 			Size = new Size(1024, 720);
 			panelTopButtons.Dock = DockStyle.Top;

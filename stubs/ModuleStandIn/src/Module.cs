@@ -32,7 +32,7 @@ namespace ModuleStandIn
 
 		/// <summary>
 		/// Module with its device info: type, subtype byte and firmware; serial number from the address;
-		/// no licence bits.
+		/// no licence: the licence bits are clear, and the EHS bit (set when EHS is absent) is set.
 		/// </summary>
 		public Module(byte address, byte hardwareType, byte subType, byte firmwareMajor, byte firmwareMinor)
 		{
@@ -43,6 +43,7 @@ namespace ModuleStandIn
 			_info[6] = firmwareMajor;
 			_info[7] = firmwareMinor;
 			_info[9] = subType;
+			_info[11] = 2;
 			_cfg[0] = 3;
 		}
 
