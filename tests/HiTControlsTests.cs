@@ -93,5 +93,36 @@ namespace JalvoNix.Tests
 				controls.EventsControl.Closing();
 			}
 		}
+
+		/// <summary>
+		/// Hardware page, "Explore communication line" on a line to the module stand-in with two
+		/// modules: the readers added carry the device information they answered with.
+		/// </summary>
+		[Fact]
+		public void ExploringALineAddsItsReadersWithTheirDeviceInformation()
+		{
+			using (ModuleStandInProcess standIn = new ModuleStandInProcess("--type REM67 --firmware 6.05 1:APB_Prox_MF:5.11 2"))
+			{
+				HiTApplicationControls controls = new HiTApplicationControls(new Form());
+				try
+				{
+					HardwareControl page = controls.HardwareControl;
+					MethodInfo click = typeof(HardwareControl).GetMethod("networkLineToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+					click.Invoke(page, new object[] { page, EventArgs.Empty });
+					Line line = controls.Application.Lines.Single();
+					line.Address = "127.0.0.1";
+					line.Port = standIn.Port;
+					typeof(HardwareControl).GetMethod("exploreCommunicationLineToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page, EventArgs.Empty });
+
+					Assert.Equal(new[] { "1 005A0001 5.11", "2 005A0002 6.05" },
+						line.Readers.Select(r => string.Format("{0} {1:X8} {2}.{3:00}", r.HWAddress, r.SerialNumber, r.FirmwareVersionMajor, r.FirmwareVersionMinor)).ToArray());
+				}
+				finally
+				{
+					controls.Close();
+					controls.EventsControl.Closing();
+				}
+			}
+		}
 	}
 }

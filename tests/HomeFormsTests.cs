@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using JalvoNix.Forms;
@@ -207,20 +207,33 @@ namespace JalvoNix.Tests
             Assert.Contains("family name", messages[1]);
         }
 
+        /// <summary>
+        /// The microreader client as the main window sets it up with no card length configured: the
+        /// card sent by the microreader stand-in arrives whole in EditPersonDlg.
+        /// </summary>
         [Fact]
         public void EditPerson_TakesCardFromMicroreader()
         {
             SQLServerCEDatabase db = NewDatabase();
             Person person = NewPerson(db, "Novak");
-            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
-            server.Start();
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1}", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MicroreaderStandIn.exe"), port));
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = true;
+            start.RedirectStandardOutput = true;
+            Process standIn = Process.Start(start);
+            string listening = standIn.StandardOutput.ReadLine();
             MicroreaderClient microreader = new MicroreaderClient();
-            microreader.Enabled = true;
-            microreader.Open("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port, 64);
-            Socket reader = server.AcceptSocket();
+            microreader.ServerAddress = "127.0.0.1";
+            microreader.ServerPort = port;
+            microreader.Open();
+            string connected = standIn.StandardOutput.ReadLine();
             List<string> messages = new List<string>();
             Answer<EditPersonDlg>(messages,
-                d => reader.Send(Encoding.ASCII.GetBytes("\u00020000C0FFEE\u0003")),
+                d => standIn.StandardInput.WriteLine("12345678C0FFEE11"),
                 d =>
                 {
                     WaitFor(() => Get<ListBox>(d, "listBoxCards").Items.Count > 0, "the card read");
@@ -231,11 +244,10 @@ namespace JalvoNix.Tests
             List<Photo> photos, deletedPhotos;
             bool ok = EditPersonDlg.Edit(person, db.GetCards(), out allResult, new List<Card>(), out personResult, new List<Access>(), out accessResult, db, microreader, out photos, out deletedPhotos);
             microreader.Close();
-            reader.Close();
-            server.Stop();
+            standIn.Kill();
 
-            Assert.True(ok);
-            Assert.Equal("0000000000C0FFEE", personResult.Single().Code.ToString());
+            Assert.True(ok, listening + " / " + connected);
+            Assert.Equal("12345678C0FFEE11", personResult.Single().Code.ToString());
         }
 
         [Fact]
