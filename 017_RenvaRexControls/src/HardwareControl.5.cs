@@ -96,6 +96,8 @@ namespace RenvaRex.Controls
                 {
                     TreeNode lineNode = new TreeNode(line.TreeViewText) { Tag = line };
                     root.Nodes.Add(lineNode);
+                    line.OnTreeViewTextChanged -= reader_OnTreeViewTextChanged;
+                    line.OnTreeViewTextChanged += reader_OnTreeViewTextChanged;
                     foreach (Reader reader in line.Readers)
                     {
                         lineNode.Nodes.Add(new TreeNode(reader.TreeViewText) { Tag = reader });
@@ -308,6 +310,7 @@ namespace RenvaRex.Controls
             if (type == Line.LineTypes.Serial)
                 line.Port = Line.SerialPortNumbers.FirstOrDefault();
             _lines.Add(line);
+            line.OnTreeViewTextChanged += reader_OnTreeViewTextChanged;
             TreeNode node = new TreeNode(line.TreeViewText) { Tag = line };
             treeViewHardware.Nodes[0].Nodes.Add(node);
             RefreshNodeImageIndex(node);
