@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Xml;
@@ -14,11 +15,12 @@ namespace JalvoNix.Tests
 {
 	/// <summary>
 	/// A pseudo-terminal pair made by socat with the desk reader stand-in (stubs/DeskReaderStandIn) on
-	/// one end; PortName is the other end, for the connector.
+	/// one end; PortName is the other end, for the connector. Output holds the lines it printed.
 	/// </summary>
 	public class DeskReaderStandInProcess : IDisposable
 	{
 		public readonly string PortName;
+		public readonly List<string> Output = new List<string>();
 		private readonly Process _socat;
 		private readonly Process _standIn;
 
@@ -42,7 +44,15 @@ namespace JalvoNix.Tests
 			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeskReaderStandIn.exe");
 			_standIn = Start("mono", string.Format("\"{0}\" --port {1}b --serial 01A203B4 --firmware 2.3.100 {2}", exe, link, arguments));
 			ManualResetEventSlim ready = new ManualResetEventSlim();
-			_standIn.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains("stand-in on")) ready.Set(); };
+			_standIn.OutputDataReceived += (s, e) =>
+			{
+				if (e.Data == null)
+					return;
+				lock (Output)
+					Output.Add(e.Data);
+				if (e.Data.Contains("stand-in on"))
+					ready.Set();
+			};
 			_standIn.BeginOutputReadLine();
 			SpinWait.SpinUntil(() => ready.IsSet || _standIn.HasExited, 20000);
 			Assert.True(ready.IsSet, "stand-in did not start: " + (_standIn.HasExited ? _standIn.StandardError.ReadToEnd() : ""));
@@ -124,6 +134,40 @@ namespace JalvoNix.Tests
 				finally
 				{
 					connector.Close();
+				}
+			}
+		}
+
+		[Fact]
+		public void ConsumeTfcfgSendsTheFileCommandsToTheReaderInIndexOrder()
+		{
+			string path = Path.GetTempFileName();
+			using (DeskReaderStandInProcess standIn = new DeskReaderStandInProcess(""))
+			{
+				// Listed out of Index order; each command is a frame numbered 0, as the stand-in takes them.
+				TFCFG saved = new TFCFG(7, 0x01A203B4, "test");
+				saved.Commands.Add(new TFCFG.Command(2, "LED", BasePacket.Frame(0, 0, new List<byte> { 0x4C, 0x00, 0x02 }).ToList()));
+				saved.Commands.Add(new TFCFG.Command(1, "beep", BasePacket.Frame(0, 0, new List<byte> { 0x42, 0x00, 0x01 }).ToList()));
+				saved.SaveToFile(path);
+				TFCFG loaded = new TFCFG();
+				loaded.LoadFromFile(path);
+
+				REM181USBSerialConnector connector = new REM181USBSerialConnector(standIn.PortName, new ProxFilter(), REM181USBSerialConnector.BeepTypes.Standard);
+				string consumed = null;
+				connector.OnMessage += (s, m) => { if (m.StartsWith("TFCFG")) consumed = m; };
+				connector.Open();
+				try
+				{
+					connector.ConsumeTFCFG(loaded);
+					Func<string[]> received = () => { lock (standIn.Output) return standIn.Output.Where(l => l.StartsWith("TFCFG")).ToArray(); };
+					Wait(() => consumed != null && received().Length == 2, "the TFCFG file consumed");
+					Assert.Equal("TFCFG file consumed succesfully!", consumed);
+					Assert.Equal(new[] { "TFCFG command 42-00-01", "TFCFG command 4C-00-02" }, received());
+				}
+				finally
+				{
+					connector.Close();
+					File.Delete(path);
 				}
 			}
 		}

@@ -2,7 +2,8 @@
 // frames of GARMENIX.SDK.BasePacket) or, with --usbrem02, USBREM02 (027 USBREM02SerialConnector, ASCII
 // hex frames). It opens one end of a pseudo-terminal pair made by socat; the connector opens the other.
 // It reports a serial number and firmware and no licence bits, and presents the cards given on its
-// command line or typed on its standard input.
+// command line or typed on its standard input. It prints each configuration file (TFCFG) command it
+// is sent (REM181.USB: a frame numbered 0) and answers it with status 0.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -148,7 +149,10 @@ namespace DeskReaderStandIn
 		private static void AnswerRem181(BasePacket packet)
 		{
 			uint packetNo = BitConverter.ToUInt32(packet.RxBuffer.ToArray(), 1);
-			if (packet.RxBuffer[5] != _session)
+			// Number 0: a command of a configuration file (TFCFG), framed without this session.
+			if (packetNo == 0)
+				Console.WriteLine("TFCFG command {0}", BitConverter.ToString(packet.RxData.ToArray()));
+			else if (packet.RxBuffer[5] != _session)
 			{
 				Write(BasePacket.Frame(packetNo, _session, new List<byte>()));
 				return;
