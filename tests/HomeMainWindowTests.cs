@@ -40,19 +40,19 @@ namespace JalvoNix.Tests
 
         private static T Get<T>(object owner, string name)
         {
-            return (T)typeof(MainWindow).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        private static object Call(MainWindow window, string name, params object[] args)
+        private static object Call(object owner, string name, params object[] args)
         {
-            return typeof(MainWindow).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, args);
+            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
         }
 
         /// <summary>
         /// Shows a new main window on the database file, runs body and closes the window (which
         /// saves its settings).
         /// </summary>
-        private static List<string> Run(string file, Action<MainWindow> body)
+        private static List<string> Run(string file, Action<MainWindow> body, string answer = "Yes")
         {
             List<string> messages = new List<string>();
             Timer boxes = new Timer { Interval = 50 };
@@ -63,7 +63,7 @@ namespace JalvoNix.Tests
                     return;
                 FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 messages.Add(text == null ? box.Text : (string)text.GetValue(box));
-                Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes" || b.Text == "OK");
+                Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer || b.Text == "OK");
                 if (yes != null)
                     yes.PerformClick();
                 else
@@ -88,6 +88,41 @@ namespace JalvoNix.Tests
                 TranslationManager.Manager.ActiveLanguageChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "Manager_ActiveLanguageChaged");
             }
             return messages;
+        }
+
+        private static void WaitFor(Func<bool> condition, string what)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out waiting for " + what);
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Runs the steps on the dialog of type T once it is shown, each when the one before has
+        /// returned; each is posted, so that a dialog or message box it opens does not hold up the
+        /// ticks.
+        /// </summary>
+        private static void Steps<T>(params Action<T>[] steps) where T : Form
+        {
+            int step = 0;
+            bool busy = false;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (step == steps.Length && !busy)
+                    timer.Stop();
+                if (busy || dialog == null || step == steps.Length)
+                    return;
+                busy = true;
+                Action<T> next = steps[step++];
+                dialog.BeginInvoke((Action)(() => { next(dialog); busy = false; }));
+            };
+            timer.Start();
         }
 
         private static TreeNode Node(TreeNodeCollection nodes, string text)
@@ -215,6 +250,81 @@ namespace JalvoNix.Tests
                 Assert.NotNull(Get<IDatabaseServices>(window, "_database"));
                 Assert.NotNull(Node(Get<TreeView>(window, "treeView1").Nodes, "Building"));
             });
+        }
+
+        /// <summary>
+        /// H9: connected to the module stand-in, a click on a module's door button releases the
+        /// door of that module alone.
+        /// </summary>
+        [Fact]
+        public void DoorButton_WhileConnected_ReleasesThatModulesDoor()
+        {
+            using (ModuleStandInProcess standIn = new ModuleStandInProcess("--type REM67 --firmware 6.05 1 2"))
+            {
+                List<string> released = new List<string>();
+                standIn.Process.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains("door released")) lock (released) released.Add(e.Data); };
+                string file = NewDatabaseFile(db =>
+                {
+                    Line line = new Line();
+                    line.Name = "Line 1";
+                    line.Type = Line.LineTypes.Network;
+                    line.Param0 = "127.0.0.1";
+                    line.Param1 = standIn.Port.ToString();
+                    line.Timeout = 200;
+                    db.Save(line);
+                    for (int address = 1; address <= 2; address++)
+                    {
+                        Module module = new Module();
+                        module.Name = "Door " + address;
+                        module.IdLine = line.Id;
+                        module.HWAddress = address;
+                        module.Button = address;
+                        db.Save(module);
+                    }
+                });
+                Run(file, window =>
+                {
+                    Get<ToolStripButton>(window, "toolStripButton2").PerformClick();
+                    ToolStripItem door2 = Get<ToolStrip>(window, "toolStrip1").Items.Cast<ToolStripItem>().Single(i => i.Tag is Module && (i.Tag as Module).HWAddress == 2);
+                    // A door button is enabled once the modules report their status.
+                    WaitFor(() => door2.Enabled, "the module status");
+                    door2.PerformClick();
+                    WaitFor(() => { lock (released) return released.Count > 0; }, "the door release");
+                    Get<ToolStripButton>(window, "toolStripButton3").PerformClick();
+                });
+                Assert.Equal(new[] { "Module 2: door released" }, released.Select(r => r.Substring(0, r.IndexOf(" for "))));
+            }
+        }
+
+        /// <summary>
+        /// H2: Program, Open: the SQL CE tab's link creates a new database file; the offered upgrade
+        /// is declined, so the window shows its upgrade panel, whose link brings the file to the
+        /// last version.
+        /// </summary>
+        [Fact]
+        public void OpenDatabase_CreatesANewFile_AndTheUpgradePanelBringsItToTheLastVersion()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "jalvonix-home-" + Guid.NewGuid().ToString("N") + ".sdf");
+            List<string> messages = Run(null, window =>
+            {
+                Steps<OpenDatabaseDlg>(
+                    d => Get<TabControl>(d, "tabControl1").SelectedTab = Get<TabPage>(d, "tabPage3"),
+                    d => Call(d, "linkLabel2_LinkClicked", null, null),
+                    d => WaitFor(() => Get<Button>(d, "okBtn").Enabled, "the OK button"),
+                    d => Get<Button>(d, "okBtn").PerformClick());
+                Steps<CreateSQLCEDatabaseFileDlg>(
+                    d => Get<TextBox>(d, "textBox1").Text = file,
+                    d => Get<Button>(d, "okBtn").PerformClick());
+                Click(window, "openDatabaseToolStripMenuItem");
+                Panel upgrade = Get<Panel>(window, "panel15");
+                Assert.True(upgrade.Visible);
+                Call(window, "linkLabel1_LinkClicked", null, null);
+                Assert.False(upgrade.Visible);
+            }, "No");
+            Assert.Equal(new[] { "Database upgrade is available. Do You want to upgrade it now?", "The database was upgraded to version 18." }, messages);
+            SQLServerCEDatabase check = new SQLServerCEDatabase(DatabaseInfo.SQLServerCE35ConnectionString(file));
+            check.Open();
+            Assert.Equal(ScriptInfo.ScriptFileNames.Length, check.Version);
         }
     }
 }
