@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Drawing;
 using System.Linq;
@@ -10,6 +11,7 @@ using JalvoNix.Home;
 using JalvoNix.Home.BaseClasses;
 using JalvoNix.Home.Database;
 using RALLARIO.Datatabase;
+using RALLARIO.Winform.Configuration;
 using RALLARIO.Winform.Translations;
 using Xunit;
 using Module = JalvoNix.Home.BaseClasses.Module;
@@ -325,6 +327,87 @@ namespace JalvoNix.Tests
             SQLServerCEDatabase check = new SQLServerCEDatabase(DatabaseInfo.SQLServerCE35ConnectionString(file));
             check.Open();
             Assert.Equal(ScriptInfo.ScriptFileNames.Length, check.Version);
+        }
+
+        /// <summary>
+        /// H10: the events archive shows the database's events in pages of the size set in the
+        /// options, with next and last.
+        /// </summary>
+        [Fact]
+        public void EventsArchive_PagesTheEventsByThePageSizeSetInTheOptions()
+        {
+            string file = NewDatabaseFile(db =>
+            {
+                Module module = new Module();
+                module.Name = "Entrance";
+                module.HWAddress = 1;
+                db.Save(module);
+                for (int i = 0; i < 5; i++)
+                {
+                    Event ev = new Event();
+                    ev.IdModule = module.Id;
+                    ev.EventCode = (int)EventDescription.EventTypes.Access;
+                    ev.EventDateTime = DateTime.Now.AddMinutes(-i);
+                    db.Save(ev);
+                }
+            });
+            List<string> pages = new List<string>();
+            MainWindow shown = null;
+            try
+            {
+                Run(file, window =>
+                {
+                    shown = window;
+                    Steps<ProgramOptionsDlg>(d => Get<NumericUpDown>(d, "numericUpDown4").Value = 2, d => Get<Button>(d, "okBtn").PerformClick());
+                    Click(window, "optionsToolStripMenuItem");
+                    Action<EventsArchiveForm> page = d => pages.Add(Get<Label>(d, "label4").Text + ": " + Get<DataGridView>(d, "dataGridView1").Rows.Count + (Get<Button>(d, "button4").Enabled ? " >" : ""));
+                    Steps<EventsArchiveForm>(
+                        page,
+                        d => { Get<Button>(d, "button4").PerformClick(); page(d); },
+                        d => { Get<Button>(d, "button5").PerformClick(); page(d); },
+                        d => d.Close());
+                    Click(window, "openArchiveToolStripMenuItem");
+                });
+            }
+            finally
+            {
+                // The next window starts again with the program's own page size.
+                NameValueCollection saved = ConfigurationXml.GetSection(shown, shown.Name);
+                saved.Remove("DefaultPageSize");
+                ConfigurationXml.SetSection(shown, shown.Name, saved);
+            }
+            Assert.Equal(new[] { "Page 1 of 3, 5 events: 2 >", "Page 2 of 3, 5 events: 2 >", "Page 3 of 3, 5 events: 1" }, pages);
+        }
+
+        /// <summary>
+        /// H12: the presence tab lists the persons, and its printable HTML report of all users
+        /// holds each of them.
+        /// </summary>
+        [Fact]
+        public void PresenceTab_ListsThePersons_AndTheHtmlReportHoldsThem()
+        {
+            string file = NewDatabaseFile(db =>
+            {
+                foreach (string family in new[] { "Novak", "Svoboda" })
+                {
+                    Person person = new Person();
+                    person.Family = family;
+                    person.Name1 = "Jan";
+                    db.Save(person);
+                }
+            });
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Run(file, window =>
+            {
+                TabControl tabs = Get<TabControl>(window, "tabControl1");
+                tabs.SelectedTab = Get<TabPage>(window, "tabPage2");
+                Assert.Equal(new[] { "Novak Jan", "Svoboda Jan" }, Get<ListView>(window, "listView4").Items.Cast<ListViewItem>().Select(i => i.Tag.ToString()).OrderBy(n => n));
+                Click(window, "savePrintableHTMLReportallUsersToolStripMenuItem");
+            });
+            string report = new DirectoryInfo(Paths.DefaultPrintingPath).GetFiles("*.html").Single(f => f.LastWriteTime >= start).FullName;
+            string html = File.ReadAllText(report);
+            Assert.Contains("Novak Jan", html);
+            Assert.Contains("Svoboda Jan", html);
         }
     }
 }
