@@ -1,9 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.CodeDom.Compiler;
 using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Drawing;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using JalvoNix.Forms;
@@ -12,6 +17,7 @@ using JalvoNix.Home.BaseClasses;
 using JalvoNix.Home.Database;
 using RALLARIO.Datatabase;
 using RALLARIO.Winform.Configuration;
+using RALLARIO.Winform.Dialogs;
 using RALLARIO.Winform.Translations;
 using Xunit;
 using Module = JalvoNix.Home.BaseClasses.Module;
@@ -51,12 +57,17 @@ namespace JalvoNix.Tests
         }
 
         /// <summary>
+        /// The texts of the message boxes the windows of this test showed.
+        /// </summary>
+        private readonly List<string> _messages = new List<string>();
+
+        /// <summary>
         /// Shows a new main window on the database file, runs body and closes the window (which
         /// saves its settings).
         /// </summary>
-        private static List<string> Run(string file, Action<MainWindow> body, string answer = "Yes")
+        private List<string> Run(string file, Action<MainWindow> body, string answer = "Yes")
         {
-            List<string> messages = new List<string>();
+            List<string> messages = _messages;
             Timer boxes = new Timer { Interval = 50 };
             boxes.Tick += (s, e) =>
             {
@@ -108,7 +119,7 @@ namespace JalvoNix.Tests
         /// returned; each is posted, so that a dialog or message box it opens does not hold up the
         /// ticks.
         /// </summary>
-        private static void Steps<T>(params Action<T>[] steps) where T : Form
+        private static Timer Steps<T>(params Action<T>[] steps) where T : Form
         {
             int step = 0;
             bool busy = false;
@@ -125,6 +136,7 @@ namespace JalvoNix.Tests
                 dialog.BeginInvoke((Action)(() => { next(dialog); busy = false; }));
             };
             timer.Start();
+            return timer;
         }
 
         private static TreeNode Node(TreeNodeCollection nodes, string text)
@@ -408,6 +420,144 @@ namespace JalvoNix.Tests
             string html = File.ReadAllText(report);
             Assert.Contains("Novak Jan", html);
             Assert.Contains("Svoboda Jan", html);
+        }
+
+        /// <summary>
+        /// H15: the check for updates reads the update list its link (a language text) names, here
+        /// served from 127.0.0.1: a newer version is offered, the same version is not.
+        /// </summary>
+        [Fact]
+        public void CheckForUpdates_OffersANewerVersionOnly()
+        {
+            // With no entry assembly (the test runner) the product asking is the forms library.
+            AssemblyName product = typeof(CheckVersion).Assembly.GetName();
+            Version newer = new Version(product.Version.Major, product.Version.Minor, product.Version.Build + 1, 0);
+            string folder = Path.Combine(Path.GetTempPath(), "jalvonix-updates-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string list = Path.Combine(folder, "list.xml");
+            Func<Version, string> offer = version => string.Format("<updates><product name=\"{0}\" version=\"{1}\" link=\"http://127.0.0.1/setup.exe\" filename=\"setup.exe\"><note title=\"News\">Faster</note></product></updates>", product.Name, version);
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            ProcessStartInfo start = new ProcessStartInfo("python3", string.Format("-m http.server --bind 127.0.0.1 {0} --directory \"{1}\"", port, folder));
+            start.UseShellExecute = false;
+            start.RedirectStandardError = true;
+            Process http = Process.Start(start);
+            LanguageDefinition language = new LanguageDefinition { Name = "Updates", Code = "UP", File = "UP-test.xml" };
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, language.File), string.Format(
+                "<Texts><Section Name=\"JalvoNix.Forms.SoftwareUpdates\"><Text Key=\"rsUpgradeLink\">http://127.0.0.1:{0}/list.xml</Text></Section></Texts>", port));
+            List<string> offers = new List<string>();
+            Action<UpdateInfoDlg> take = d => { offers.Add(Get<Label>(d, "labelVersion").Text); d.Close(); };
+            Timer answers = Steps(take, take);
+            try
+            {
+                Run(null, window =>
+                {
+                    LanguageDefinition before = TranslationManager.Manager.ActiveLanguage;
+                    TranslationManager.Manager.ActiveLanguage = language;
+                    try
+                    {
+                        BackgroundWorker check = Get<BackgroundWorker>(window, "backgroundWorkerUpdateInfo");
+                        File.WriteAllText(list, offer(newer));
+                        Click(window, "checkForUpdatesToolStripMenuItem");
+                        WaitFor(() => offers.Count > 0 && !check.IsBusy, "the offer");
+                        File.WriteAllText(list, offer(product.Version));
+                        Click(window, "checkForUpdatesToolStripMenuItem");
+                        WaitFor(() => (_messages.Count > 0 || offers.Count > 1) && !check.IsBusy, "the answer");
+                    }
+                    finally
+                    {
+                        TranslationManager.Manager.ActiveLanguage = before;
+                    }
+                });
+            }
+            finally
+            {
+                answers.Stop();
+                http.Kill();
+            }
+            Assert.StartsWith("A new version " + newer + " released on ", offers.Single());
+            Assert.Equal(new[] { "New release not found." }, _messages);
+        }
+
+        /// <summary>
+        /// H17: the Home program (its Main, from a driver beside it that keeps the user idle for 7
+        /// minutes) reopens its database and starts the communication; the line's failed
+        /// openings make the communication request a restart, and timer4 then closes the window
+        /// and starts the launcher with the exe and the delay the configuration file sets.
+        /// </summary>
+        [Fact]
+        public void AutoRestart_RequestedAndUserIdle_ClosesTheWindowAndStartsTheLauncher()
+        {
+            // A line nobody listens on: each opening fails and asks for a restart a second later.
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            string file = NewDatabaseFile(db =>
+            {
+                Line line = new Line();
+                line.Name = "Line 1";
+                line.Type = Line.LineTypes.Network;
+                line.Param0 = "127.0.0.1";
+                line.Param1 = port.ToString();
+                db.Save(line);
+                Module module = new Module();
+                module.Name = "Entrance";
+                module.IdLine = line.Id;
+                module.HWAddress = 1;
+                db.Save(module);
+                db.Save(new DatabaseVariable("CommunicationThreadRestartDelay", "1", 0));
+            });
+            string home = Path.Combine(Path.GetTempPath(), "jalvonix-home-" + Guid.NewGuid().ToString("N"));
+            string config = Path.Combine(home, ".config", "RALLARIO", "JalvoNix.Home", "Configuration.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(config));
+            File.WriteAllText(config, "<Configuration><Section Owner=\"JalvoNix.Home.MainWindow\" Name=\"MainWindow\">" + string.Concat(new[] {
+                "LastDatabaseOpen", "True", "LastDatabaseType", "SQLCE", "LastConnectionString", DatabaseInfo.SQLServerCE35ConnectionString(file),
+                "AutoStartCommunication", "True", "AutoRestart_MinUserIdle", "6", "AutoRestart_LaunchDelay", "61" }
+                .Select((v, i) => i % 2 == 0 ? "<Value Key=\"" + v + "\">" : System.Security.SecurityElement.Escape(v) + "</Value>")) + "</Section></Configuration>");
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            string driver = Path.Combine(folder, "JalvoNix.Home.IdleDriver.exe");
+            CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll" }, driver) { GenerateExecutable = true };
+            CompilerResults compiled = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(parameters,
+                "using System; using System.Reflection; using System.Windows.Forms;" +
+                "[assembly: AssemblyCompany(\"RALLARIO\")] [assembly: AssemblyProduct(\"JalvoNix.Home\")] [assembly: AssemblyVersion(\"1.0.0.0\")]" +
+                "static class Driver { [STAThread] static void Main() {" +
+                "  Timer idle = new Timer { Interval = 200 };" +
+                "  idle.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.GetType().Name == \"MainWindow\")" +
+                "    f.GetType().GetField(\"_lastUserInteraction\", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, DateTime.Now.AddMinutes(-7)); };" +
+                "  idle.Start();" +
+                "  Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + \"JalvoNix.Home.exe\").EntryPoint.Invoke(null, new object[] { new string[0] }); } }");
+            Assert.Empty(compiled.Errors);
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + driver + "\"");
+            start.UseShellExecute = false;
+            start.EnvironmentVariables["HOME"] = home;
+            Process program = Process.Start(start);
+            string launcher = Path.Combine(folder, "TF.AppLauncher.exe");
+            List<string[]> launched = new List<string[]>();
+            try
+            {
+                Assert.True(program.WaitForExit(60000), "the window did not close");
+                foreach (string process in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
+                {
+                    string[] command;
+                    try { command = File.ReadAllText(Path.Combine(process, "cmdline")).TrimEnd('\0').Split('\0'); }
+                    catch (IOException) { continue; }
+                    if (command.Contains(launcher) && command.Contains(driver))
+                    {
+                        launched.Add(command.Skip(Array.IndexOf(command, launcher)).ToArray());
+                        Process.GetProcessById(int.Parse(Path.GetFileName(process))).Kill();
+                    }
+                }
+            }
+            finally
+            {
+                if (!program.HasExited)
+                    program.Kill();
+                File.Delete(driver);
+            }
+            Assert.Equal(new[] { launcher, driver, "61" }, launched.Single());
         }
     }
 }
