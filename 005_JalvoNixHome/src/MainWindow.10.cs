@@ -296,6 +296,7 @@ namespace JalvoNix.Home
                 return;
             }
 
+            _startUpdate = false;
             e.Result = info;
         }
 
