@@ -27,7 +27,8 @@ namespace JalvoNix.Tests
     /// <summary>
     /// Jobs that live only in the Home main window, through MainWindow as Main creates it, on a
     /// database file made over the SQL Server Compact stand-in and opened by the window's
-    /// openDatabase. Message boxes are answered Yes (or OK) and their texts kept.
+    /// openDatabase. Message boxes are answered Yes (or the answer given, or OK) and their texts
+    /// kept.
     /// </summary>
     public class HomeMainWindowTests
     {
@@ -67,7 +68,6 @@ namespace JalvoNix.Tests
         /// </summary>
         private List<string> Run(string file, Action<MainWindow> body, string answer = "Yes")
         {
-            List<string> messages = _messages;
             Timer boxes = new Timer { Interval = 50 };
             boxes.Tick += (s, e) =>
             {
@@ -75,7 +75,7 @@ namespace JalvoNix.Tests
                 if (box == null)
                     return;
                 FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                messages.Add(text == null ? box.Text : (string)text.GetValue(box));
+                _messages.Add(text == null ? box.Text : (string)text.GetValue(box));
                 Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer || b.Text == "OK");
                 if (yes != null)
                     yes.PerformClick();
@@ -100,7 +100,7 @@ namespace JalvoNix.Tests
                 // The window listens to the shared translation manager; a closed one must not hear later tests.
                 TranslationManager.Manager.ActiveLanguageChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "Manager_ActiveLanguageChaged");
             }
-            return messages;
+            return _messages;
         }
 
         private static void WaitFor(Func<bool> condition, string what)
