@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using JalvoNix.ELDARA;
+using RALLARIO.FirmwareTools;
 using RenvaRex;
 using RenvaRex.Classes;
 using RenvaRex.Controls;
@@ -58,11 +59,81 @@ namespace JalvoNix.Tests
 			return window;
 		}
 
-		/// <summary>Closes without the save question, as after a save.</summary>
+		/// <summary>
+		/// Answers the modal dialogs the next clicks open, one step each time a dialog is shown and no
+		/// step runs; each message box shown meanwhile is closed and its text kept in messages. A dialog
+		/// still open 2 s after the last step is closed, so that the test fails rather than waits.
+		/// Disposing the timer stops it.
+		/// </summary>
+		private static System.Windows.Forms.Timer Answer(List<string> messages, params Action<Form>[] steps)
+		{
+			int step = 0, idle = 0;
+			bool busy = false;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+				if (box != null)
+				{
+					messages.Add((string)box.GetType().GetField("msgbox_text", Private).GetValue(box));
+					box.Close();
+					return;
+				}
+				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+				if (dialog != null && !busy && step == steps.Length && ++idle > 40)
+					dialog.Close();
+				if (dialog == null || busy || step == steps.Length)
+					return;
+				busy = true;
+				Action<Form> next = steps[step++];
+				dialog.BeginInvoke((Action)(() => { next(dialog); busy = false; }));
+			};
+			timer.Start();
+			return timer;
+		}
+
+		/// <summary>A file dialog's step: the path typed as its file name, then Open or Save.</summary>
+		private static Action<Form> Choose(string path)
+		{
+			return form =>
+			{
+				object dialog = form.GetType().GetField("owner", Private).GetValue(form);
+				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = path;
+				((Button)form.AcceptButton).PerformClick();
+			};
+		}
+
+		/// <summary>Hardware page: a network line at the stand-in's port with readers at addresses 1, 2, ...</summary>
+		private static Line AddLine(HiTApplicationControls controls, int port, int readers)
+		{
+			Click(controls.HardwareControl, "networkLineToolStripMenuItem_Click");
+			Line line = controls.Application.Lines.Last();
+			line.Address = IPAddress.Loopback.ToString();
+			line.Port = port;
+			for (int i = 0; i < readers; i++)
+				Click(controls.HardwareControl, "hiTReaderToolStripMenuItem_Click");
+			return line;
+		}
+
+		/// <summary>Setting page: Connect, until online says so.</summary>
+		private static void Connect(HiTApplicationControls controls, Func<bool> online)
+		{
+			controls.SettingControl.TopButton.PerformClick();
+			Field<Button>(controls.SettingControl, "buttonConnect").PerformClick();
+			Pump(online, "the modules online");
+		}
+
+		/// <summary>
+		/// Closes without the save question, as after a save; then waits out the hardware page's text
+		/// timer, which device information read while closing starts, so that it touches no later test.
+		/// </summary>
 		private static void Stop(MainWindow window)
 		{
 			window.ApplicationControls.Application.Changed = false;
 			window.Close();
+			System.Windows.Forms.Timer timer = Field<System.Windows.Forms.Timer>(window.ApplicationControls.HardwareControl, "timerTreeViewHardwareTextChanged");
+			Application.DoEvents();
+			Pump(() => !timer.Enabled, "the hardware page's timer");
 		}
 
 		[Fact]
@@ -140,13 +211,65 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
+		public void HardwarePageShowsTheReadersInfoKeepsItsSettingInAFileAndSendsOnlyItsOwnTffw()
+		{
+			using (ModuleStandInProcess standIn = new ModuleStandInProcess("--type APB_Prox_MF --firmware 5.11 1"))
+			{
+				ConcurrentQueue<string> output = new ConcurrentQueue<string>();
+				standIn.Process.OutputDataReceived += (s, e) => output.Enqueue(e.Data ?? string.Empty);
+				string dir = Path.Combine(Path.GetTempPath(), "hits-" + Guid.NewGuid().ToString("N"));
+				Directory.CreateDirectory(dir);
+				MainWindow window = Start();
+				try
+				{
+					HiTApplicationControls controls = window.ApplicationControls;
+					HardwareControl hardware = controls.HardwareControl;
+					Reader reader = AddLine(controls, standIn.Port, 1).Readers.Single();
+					Connect(controls, () => reader.SerialNumber != 0);
+					hardware.TopButton.PerformClick();
+					Pump(() => Field<Label>(hardware, "labelSelectedModuleInfo").Text.EndsWith(", SN 01005A00, FW 5.11"), "the reader's device information");
+
+					// Export then import: the setting changed in between comes back from the file.
+					List<string> messages = new List<string>();
+					string setting = Path.Combine(dir, "reader.txt");
+					byte strikeTime = reader.StrikeTime;
+					using (Answer(messages, Choose(setting)))
+						Click(hardware, "exportConfigurationToolStripMenuItem_Click");
+					reader.StrikeTime = (byte)(strikeTime + 5);
+					using (Answer(messages, Choose(setting)))
+						Click(hardware, "importConfigurationToolStripMenuItem_Click");
+					Assert.Equal(strikeTime, reader.StrikeTime);
+
+					// A .tffw file for another serial number is refused; the reader's own sends its firmware and plus card.
+					TFFWFile tffw = new TFFWFile { HardwareType = reader.HardwareType, FirmwareData = new byte[300], PlusCard = 0xA1B2C3D4E5 };
+					tffw.SerialNumber.Value = reader.SerialNumber + 1;
+					string other = Path.Combine(dir, "other.tffw"), own = Path.Combine(dir, reader.TFFWFileName);
+					tffw.Doc.Save(other);
+					tffw.SerialNumber.Value = reader.SerialNumber;
+					tffw.Doc.Save(own);
+					using (Answer(messages, Choose(other)))
+						Click(hardware, "upgradeDeviceTFFWToolStripMenuItem_Click");
+					using (Answer(messages, Choose(own)))
+						Click(hardware, "upgradeDeviceTFFWToolStripMenuItem_Click");
+					Pump(() => output.Contains("Module 1: file of 300 bytes received"), "the firmware");
+					Pump(() => output.Any(l => l.StartsWith("Module 1: card record ") && l.Contains("A1-B2-C3-D4-E5")), "the plus card");
+					Assert.Single(output, l => l.Contains("file of"));
+					Assert.Equal(new[] { "Selected upgrade file is not valid for connected device." }, messages);
+				}
+				finally
+				{
+					Stop(window);
+				}
+			}
+		}
+
+		[Fact]
 		public void ProgrammingTheSystemStoresTheCardsInModulesWithTheSystemReaderLicenceOnly()
 		{
 			// Module 1 has firmware before 6.1 (every module a system reader); module 2 has 6.05 and,
 			// like every stand-in module, no licence bits.
 			using (ModuleStandInProcess standIn = new ModuleStandInProcess("--type REM67 --firmware 6.05 1:APB_Prox_MF:5.11 2"))
 			{
-				int tcpPort = standIn.Port;
 				MainWindow window = Start();
 				try
 				{
@@ -155,12 +278,7 @@ namespace JalvoNix.Tests
 					app.FileName = Path.Combine(Path.GetTempPath(), "hits-" + Guid.NewGuid().ToString("N") + ".hitdata");
 
 					// Hardware page: a network line and two readers on it.
-					Click(controls.HardwareControl, "networkLineToolStripMenuItem_Click");
-					Line line = app.Lines.Single();
-					line.Address = IPAddress.Loopback.ToString();
-					line.Port = tcpPort;
-					Click(controls.HardwareControl, "hiTReaderToolStripMenuItem_Click");
-					Click(controls.HardwareControl, "hiTReaderToolStripMenuItem_Click");
+					Line line = AddLine(controls, standIn.Port, 2);
 					Assert.Equal(new byte[] { 1, 2 }, line.Readers.Select(r => r.HWAddress).ToArray());
 
 					// Users page: a user granted on both readers.
@@ -172,10 +290,8 @@ namespace JalvoNix.Tests
 					int infoRead = 0;
 					app.OnArchiveEventRead += (s, e) => events.Enqueue(e);
 					app.OnDeviceInfoRead += (r, p) => Interlocked.Increment(ref infoRead);
-					controls.SettingControl.TopButton.PerformClick();
-					Field<Button>(controls.SettingControl, "buttonConnect").PerformClick();
 					CommunicationLineStatusControl status = Field<FlowLayoutPanel>(window, "panelLineStatus").Controls.Cast<CommunicationLineStatusControl>().Single();
-					Pump(() => infoRead >= 2 && status.Status == CommunicationLine.CommunicationLineStatus.Connected, "both modules online");
+					Connect(controls, () => infoRead >= 2 && status.Status == CommunicationLine.CommunicationLineStatus.Connected);
 
 					controls.WriteConfiguration(new PermissionUploadData(app), new List<Reader>());
 					Pump(() => events.Any(e => e.EventId == (byte)DeviceEvent.EventTypes.Type_F1), "the end of the upload");
