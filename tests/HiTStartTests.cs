@@ -264,6 +264,57 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
+		public void SchedulesPageSavesAnEditedTimeAndRefusesAnInvalidOneAndTheHardwarePasswordRefusesAMismatch()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "hits-" + Guid.NewGuid().ToString("N") + ".hitdata");
+			MainWindow window = Start();
+			try
+			{
+				HiTApplicationControls controls = window.ApplicationControls;
+				List<string> messages = new List<string>();
+				controls.SchedulesControl.TopButton.PerformClick();
+				Click(controls.SchedulesControl, "buttonNewSchedule_Click");
+				DataGridView days = Field<DataGridView>(controls.SchedulesControl, "dataGridViewDays");
+				Action<string> type = text =>
+				{
+					days.CurrentCell = days.Rows[0].Cells["From1"];
+					days.BeginEdit(true);
+					days.EditingControl.Text = text;
+					days.EndEdit();
+				};
+				using (Answer(messages))
+				{
+					type("08:30");
+					type("25:00");
+				}
+				controls.Application.FileName = file;
+				Assert.True(controls.Save());
+				HiTApplication saved = new HiTApplication();
+				saved.Open(file);
+				Assert.Equal("08 : 30", saved.Schedules.Single().Monday.From1.ToString());
+				Assert.StartsWith("Invalid value of the \"Hour\" parameter.", messages.Single());
+
+				// Setting page: a confirmation that does not match is refused, the dialog stays for a matching one.
+				messages.Clear();
+				controls.SettingControl.TopButton.PerformClick();
+				Func<string, Action<Form>> enter = confirmation => dialog =>
+				{
+					Field<TextBox>(dialog, "textBoxNewPassword").Text = "one";
+					Field<TextBox>(dialog, "textBoxConfirmPassword").Text = confirmation;
+					Field<Button>(dialog, "buttonOK").PerformClick();
+				};
+				using (Answer(messages, enter("two"), enter("one")))
+					Field<Button>(controls.SettingControl, "buttonHardwarePassword").PerformClick();
+				Assert.Equal(new[] { "Password doesn't match confirmation", "The password was changed." }, messages);
+				Assert.True(controls.Application.CompareHardwareSettingPassword("one"));
+			}
+			finally
+			{
+				Stop(window);
+			}
+		}
+
+		[Fact]
 		public void ProgrammingTheSystemStoresTheCardsInModulesWithTheSystemReaderLicenceOnly()
 		{
 			// Module 1 has firmware before 6.1 (every module a system reader); module 2 has 6.05 and,
