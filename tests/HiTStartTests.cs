@@ -315,6 +315,36 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
+		public void LineStatusDialogListsTheLinesReadersWithTheirQualityWhileConnected()
+		{
+			// No module answers at address 2.
+			using (ModuleStandInProcess standIn = new ModuleStandInProcess("--type APB_Prox_MF --firmware 5.11 1"))
+			{
+				MainWindow window = Start();
+				try
+				{
+					HiTApplicationControls controls = window.ApplicationControls;
+					Line line = AddLine(controls, standIn.Port, 2);
+					Connect(controls, () => CommunicationLineStatusDlg.Connected);
+					using (Answer(new List<string>()))
+						Click(Field<FlowLayoutPanel>(window, "panelLineStatus").Controls[0], "_Click");
+					CommunicationLineStatusDlg dialog = CommunicationLineStatusDlg.FindDialog(line);
+					Assert.True(dialog.Visible);
+					Func<string[]> rows = () => dialog.Controls.Cast<Control>().OrderBy(c => c.Top)
+						.Select(c => Field<Label>(c, "labelReaderName").Text + " " + Field<Label>(c, "labelCommunicationStatus").Text).ToArray();
+					Pump(() => rows().SequenceEqual(new[] { "01 - New reader 100%", "02 - New reader -" }), "both readers' quality");
+
+					Field<Button>(controls.SettingControl, "buttonConnect").PerformClick();
+					Pump(() => dialog.IsDisposed, "the dialog closed on disconnecting");
+				}
+				finally
+				{
+					Stop(window);
+				}
+			}
+		}
+
+		[Fact]
 		public void ProgrammingTheSystemStoresTheCardsInModulesWithTheSystemReaderLicenceOnly()
 		{
 			// Module 1 has firmware before 6.1 (every module a system reader); module 2 has 6.05 and,
