@@ -13,8 +13,6 @@ using RALLARIO.FirmwareTools;
 using RALLARIO.LocalReader.Base;
 using RALLARIO.Winform.Configuration;
 using RALLARIO.Winform.Controls;
-using RALLARIO.Winform.Dialogs;
-using RenvaRex.Dialogs;
 using Xunit;
 
 namespace JalvoNix.Tests
@@ -55,19 +53,21 @@ namespace JalvoNix.Tests
         }
 
         [Fact]
-        public void FormsAndControlsOfTheSharedPartsCanBeCreated()
+        public void StatusLampTakesItsSettingsColourForEachStatusAndAsksForASoundOnlyOnAChange()
         {
-            Control[] controls =
-            {
-                new PasswordDialog(),
-                new UnsavedChangesDialog("c", "m", "s", "d", "x", "sh", "dh", "xh"),
-                new TelnetClientDlg(null),
-                new UpdateInfoDlg(), new PingDlg(),
-                new InputControl(), new BeepControlControl(), new DoorAjarControl(), new DoorForcedControl(),
-                new ProxFilterControl(),
-            };
-            foreach (Control control in controls)
-                control.Dispose();
+            var lamp = new InputControl();
+            lamp.ColorSetting = new IOColorSetting { OffBackground = "102030", OnBackground = "#405060", OfflineBackground = "708090" };
+            int requests = 0;
+            lamp.OnSoundRequest += (sender, sound) => requests++;
+
+            lamp.Status = IOStatuses.On;
+            Assert.Equal(Color.FromArgb(0x40, 0x50, 0x60).ToArgb(), lamp.BackColor.ToArgb());
+            lamp.Status = IOStatuses.Off;
+            Assert.Equal(Color.FromArgb(0x10, 0x20, 0x30).ToArgb(), lamp.BackColor.ToArgb());
+            lamp.Status = IOStatuses.Off;
+            lamp.Status = IOStatuses.Offline;
+            Assert.Equal(Color.FromArgb(0x70, 0x80, 0x90).ToArgb(), lamp.BackColor.ToArgb());
+            Assert.Equal(3, requests);
         }
 
         [Fact]
