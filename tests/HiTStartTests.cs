@@ -294,7 +294,7 @@ namespace JalvoNix.Tests
 				Assert.Equal("08 : 30", saved.Schedules.Single().Monday.From1.ToString());
 				Assert.StartsWith("Invalid value of the \"Hour\" parameter.", messages.Single());
 
-				// Setting page: a confirmation that does not match is refused, the dialog stays for a matching one.
+				// Setting page: a confirmation that does not match is refused and sets nothing; a matching one is taken.
 				messages.Clear();
 				controls.SettingControl.TopButton.PerformClick();
 				Func<string, Action<Form>> enter = confirmation => dialog =>
@@ -303,7 +303,10 @@ namespace JalvoNix.Tests
 					Field<TextBox>(dialog, "textBoxConfirmPassword").Text = confirmation;
 					Field<Button>(dialog, "buttonOK").PerformClick();
 				};
-				using (Answer(messages, enter("two"), enter("one")))
+				using (Answer(messages, enter("two")))
+					Field<Button>(controls.SettingControl, "buttonHardwarePassword").PerformClick();
+				Assert.False(controls.Application.CompareHardwareSettingPassword("one"));
+				using (Answer(messages, enter("one")))
 					Field<Button>(controls.SettingControl, "buttonHardwarePassword").PerformClick();
 				Assert.Equal(new[] { "Password doesn't match confirmation", "The password was changed." }, messages);
 				Assert.True(controls.Application.CompareHardwareSettingPassword("one"));

@@ -111,6 +111,9 @@ namespace RenvaRex.Dialogs
 					HiTMessageBox.Warning(rsInvalidPassword);
 					this.textBoxOldPassword.Text = String.Empty;
 					this.textBoxOldPassword.Select();
+					// Without this the OK button's DialogResult of OK would close the dialog even
+					// though the password was rejected.
+					this.DialogResult = DialogResult.None;
 
 					this._invalidPasswordsCounter++;
 					if (this._invalidPasswordsCounter >= this._invalidPasswordsCountBeforeDelay)
@@ -132,10 +135,9 @@ namespace RenvaRex.Dialogs
 			if (this.panelConfirmPassword.Visible && this.textBoxNewPassword.Text != this.textBoxConfirmPassword.Text)
 			{
 				HiTMessageBox.Warning(rsPasswordDoesNotMatchConfirmation);
+				this.DialogResult = DialogResult.None;
 				return;
 			}
-
-			this.DialogResult = DialogResult.OK;
 		}
 
 		#endregion OK button
