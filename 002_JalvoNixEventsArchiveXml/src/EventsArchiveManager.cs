@@ -137,8 +137,8 @@ namespace JalvoNix.EventsArchive.Xml
                 // Only the last added session is checked, so a finished session sitting before the
                 // active one in the list waits until the active one stops.
                 if (_sessions.Count > 0)
-                    if (_sessions[_sessions.Count - 1] != _activeSession)
-                        lock (_sessions)
+                    lock (_sessions)
+                        if (_sessions.Count > 0 && _sessions[_sessions.Count - 1] != _activeSession)
                         {
                             EventsSession session = _sessions[_sessions.Count - 1];
                             _sessions.Remove(session);
