@@ -32,7 +32,7 @@ namespace JalvoNix.ELDARA
 		{
 			// The plate is upper-cased and stripped of non letter or digit chars before hashing,
 			// so "ab-123" and "AB 123" give the same code. A null value throws here.
-			byte[] b = ComputeSha1Hash(value.ToUpper().RemoveNonLettersOrDigits());
+			byte[] b = ComputeSha1Hash(value.ToUpperInvariant().RemoveNonLettersOrDigits());
 			// Takes the last 3 of the 20 SHA1 bytes, in hash order, giving 24 bits.
 			return new byte[] { b[b.Length - 3], b[b.Length - 2], b[b.Length - 1] };
 		}
