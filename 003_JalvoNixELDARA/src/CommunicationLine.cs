@@ -346,7 +346,8 @@ namespace JalvoNix.ELDARA
 		public void SendBroadcast(BroadcastTypes type, byte[] data)
 		{
 			Packet b = new Packet(null, 0, (byte)type, data);
-			this._broadcasts.Add(b);
+			lock (this._broadcasts)
+				this._broadcasts.Add(b);
 		}
 
 		/// <summary>
@@ -497,8 +498,7 @@ namespace JalvoNix.ELDARA
 			{
 				Status = CommunicationLineStatus.Errors;
 				this._rxOKCounter = 0;
-				// Stays true only if every device checked before the matching one has reached its
-				// error limit.
+				// Stays true only if every device has reached its error limit.
 				bool b = true;
 				
 				for (int i = 0; i < this._devices.Count; i++)
@@ -514,13 +514,16 @@ namespace JalvoNix.ELDARA
 						if (_devices[i].CommErrorCounter < _devices[i]._maxCommErrors)
 							b = false;
 					}
+				for (int i = 0; i < this._devices.Count; i++)
+					if (_devices[i].CommErrorCounter < _devices[i]._maxCommErrors)
+						b = false;
 				lock (this._packetInfoQueue)
 				{
 					this._packetInfoQueue.Enqueue(new PacketInfo(PacketInfoTypes.AfterError, packet));
 				}
 				if (b)
 				{
-					// Restart is requested when no earlier device in the list is still under its
+					// Restart is requested when no device in the list is still under its
 					// error limit.
 					this.Restart();
 					System.Diagnostics.Debug.WriteLine("Restart after all devices failed");
@@ -578,6 +581,8 @@ namespace JalvoNix.ELDARA
 
 					if (packetInfo != null)
 					{
+						try
+						{
 						switch (packetInfo.Type)
 						{
 							case PacketInfoTypes.AfterError:
@@ -596,6 +601,13 @@ namespace JalvoNix.ELDARA
 								if (this.PacketBeforeSend != null)
 									this.PacketBeforeSend(this, packetInfo.Packet);
 								break;
+						}
+						}
+						catch (ThreadAbortException) { throw; }
+						catch (Exception ex)
+						{
+							try { this._OnException(ex); }
+							catch { }
 						}
 					}
 
