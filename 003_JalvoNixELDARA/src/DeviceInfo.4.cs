@@ -202,12 +202,12 @@ namespace JalvoNix.ELDARA
 		}
 
 		/// <summary>
-		/// Both operands compare against the same subtype, so only REM77MF_NIGBKP_xWxxx returns
-		/// true. Other subtypes whose names contain xW are not matched.
+		/// REM77MF_NIGBKP_xWxxx returns true, as does every other subtype whose name contains
+		/// the _xW marker.
 		/// </summary>
 		public static bool HasWiFiInterface(HardwareSubTypes hardwareSubType)
 			=> (hardwareSubType == HardwareSubTypes.REM77MF_NIGBKP_xWxxx)
-			   || (hardwareSubType == HardwareSubTypes.REM77MF_NIGBKP_xWxxx);
+			   || hardwareSubType.ToString().Contains("_xW");
 
 		/// <summary>
 		/// The hardware type is derived from the subtype and passed on, although the two-argument
