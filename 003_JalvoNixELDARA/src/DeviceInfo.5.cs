@@ -332,7 +332,7 @@ namespace JalvoNix.ELDARA
                 (modelType == HardwareTypes.REM66 && firmwareVersion >= 1037) || (modelType == HardwareTypes.REM67 && firmwareVersion >= 1037) ||
                 (modelType == HardwareTypes.REM66MF && firmwareVersion >= 1037) || (modelType == HardwareTypes.REM67MF && firmwareVersion >= 1037) ||
                 (modelType == HardwareTypes.REM73 && firmwareVersion >= 1037) || (modelType == HardwareTypes.REM76 && firmwareVersion >= 1037) ||
-                (modelType == HardwareTypes.REM76 && firmwareVersion >= 1037) || (modelType == HardwareTypes.REM79 && firmwareVersion >= 1037) ||
+                (modelType == HardwareTypes.REM78 && firmwareVersion >= 1037) || (modelType == HardwareTypes.REM79 && firmwareVersion >= 1037) ||
                 (modelType == HardwareTypes.REM81 && firmwareVersion >= 1037) || (modelType == HardwareTypes.REM58MF && firmwareVersion >= 1037) ||
                 // APC82 does not have a Wiegand (Tranzact) reader interface, it is a green-red, data-clock interface
                 (modelType == HardwareTypes.REM82MF && firmwareVersion >= 1037 && hardwareSubType != DeviceInfo.HardwareSubTypes.APC82_DISGRT_) ||
