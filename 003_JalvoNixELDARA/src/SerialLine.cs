@@ -53,8 +53,7 @@ namespace JalvoNix.ELDARA
 		{
 			try
 			{
-				// A second Open while the port exists does nothing; only Close (via ClosePort)
-				// clears _port.
+				// A second Open while the port exists does nothing; only Close clears _port.
 				if (_port != null)
 				{
 					return;
@@ -144,20 +143,22 @@ namespace JalvoNix.ELDARA
 				_port.ErrorReceived -= new SerialErrorReceivedEventHandler(_port_ErrorReceived);
 				// The port is closed on a separate thread so that Close returns without waiting
 				// for SerialPort.Close.
-				Thread newt = new Thread(ClosePort);
+				SerialPort closing = _port;
+				_port = null;
+				Thread newt = new Thread(() => ClosePort(closing));
 				newt.Start();
 			}
 			Status = CommunicationLineStatus.Closed;
 		}
-		private void ClosePort()
+		private void ClosePort(SerialPort port)
 		{
 			try
 			{
-				if (_port != null)
+				if (port != null)
 				{
-					if (_port.IsOpen)
-						GC.ReRegisterForFinalize(_port.BaseStream);
-					_port.Close();
+					if (port.IsOpen)
+						GC.ReRegisterForFinalize(port.BaseStream);
+					port.Close();
 				}
 			}
 			catch (Exception e)
@@ -166,7 +167,8 @@ namespace JalvoNix.ELDARA
 			}
 			finally
 			{
-				_port = null;
+				if (_port == port)
+					_port = null;
 			}
 		}
 		private void _port_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
