@@ -229,8 +229,8 @@ namespace JalvoNix.ELDARA
 
 			if (Extensions.IsNumber(retVal))
 			{
-				this._result = (float)retVal;
-				this._status = (this.Minimum <= (float)retVal && this.Maximum >= (float)retVal) ? Statuses.Passed : Statuses.Failed;
+				this._result = System.Convert.ToSingle(retVal);
+				this._status = (this.Minimum <= System.Convert.ToSingle(retVal) && this.Maximum >= System.Convert.ToSingle(retVal)) ? Statuses.Passed : Statuses.Failed;
 			}
 			else
 			{
