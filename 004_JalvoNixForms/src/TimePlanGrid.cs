@@ -260,6 +260,11 @@ namespace JalvoNix.Forms
 		protected override void OnKeyDown(KeyEventArgs ke)
 		{
 			DataTable table = DataSource as DataTable;
+			if(table == null)
+			{
+				base.OnKeyDown(ke);
+				return;
+			}
 			string col = TableStyles[0].GridColumnStyles[CurrentCell.ColumnNumber].MappingName;
 			object val = table.Rows[CurrentCell.RowNumber][col];
 			if (((ke.KeyCode == Keys.C) && (ke.Modifiers == Keys.Control))) 
