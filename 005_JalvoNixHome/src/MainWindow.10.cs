@@ -73,7 +73,7 @@ namespace JalvoNix.Home
                     {
                         BaseClasses.Person person = null;
                         BaseClasses.Card card = null;
-                        foreach (var c in cards)
+                        foreach (var c in cards ?? new List<BaseClasses.Card>())
                         {
                             if (c.Code.UID == _lastOpenDoorArgsList[i].Id)
                             {
