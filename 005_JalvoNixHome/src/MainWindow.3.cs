@@ -372,18 +372,17 @@ namespace JalvoNix.Home
 					{
 						_database = null;
 						MessageBox.Show( strMsg, DiaText.WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning );
-						// Returning here skips the refresh and toolbar setup below. The views stay
-						// as they were cleared above, and _displayAreaNamesInPresenceControl is
-						// not updated.
-						return;
+						// Leaving _database null lets the code below set the not-connected state.
 					}
-					if ( moduleStatus < SQLCEInfo.MinSQLCEVersion )
+					else if ( moduleStatus < SQLCEInfo.MinSQLCEVersion )
 					{
 						_database = null;
 						MessageBox.Show( strMsg, DiaText.WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning );
-						return;
 					}
-					_database = new SQLServerCEDatabase(connectionString);
+					else
+					{
+						_database = new SQLServerCEDatabase(connectionString);
+					}
 				}
 				else
 				{
