@@ -51,7 +51,7 @@ namespace JalvoNix.Home
 						// Children named "Area" give area ids and children named like the Access
 						// type give rights; other children are ignored. A missing or non-numeric
 						// Id ends the paste at that point. Rows already written stay written and
-						// no message is shown.
+						// the error is shown to the user.
 						foreach (XmlNode xmlNode in xmlDoc.DocumentElement.ChildNodes)
 						{
 							if (xmlNode.Name == "Area")
@@ -156,13 +156,13 @@ namespace JalvoNix.Home
 							HighlightAssignedAreas(treeView1.Nodes, null, null);
 						}
 					}
-					catch (FormatException)
+					catch (FormatException ex)
 					{
-
+						MessageBox.Show(ex.Message, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
-
+						MessageBox.Show(ex.Message, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			}
