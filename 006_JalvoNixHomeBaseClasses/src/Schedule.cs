@@ -753,7 +753,7 @@ namespace JalvoNix.Home.BaseClasses
                 int cmpi=0;
                 int cmpmax=0;
                 
-                for(int i=0; i<cmp.Length; i++) if(cmpmax < System.Math.Abs(cmp[i])) { cmpmax=cmp[i]; cmpi=i; }
+                for(int i=0; i<cmp.Length; i++) if(cmpmax < System.Math.Abs(cmp[i])) { cmpmax=System.Math.Abs(cmp[i]); cmpi=i; }
                 
                 return cmp[cmpi];
             }
