@@ -176,9 +176,16 @@ namespace JalvoNix.Home.Communication
 
 			if (communicationSocket.Connected)
 			{
-				// The read is started on the field, while the callbacks carry the connected socket
+				// The read is started on the connected socket, which the callbacks also carry
 				// as state.
-				_clientSocket.BeginReceive(_receiveBuffer, 0, _receiveBuffer.Length, SocketFlags.None, new AsyncCallback(SocketRead), communicationSocket);
+				try
+				{
+					communicationSocket.BeginReceive(_receiveBuffer, 0, _receiveBuffer.Length, SocketFlags.None, new AsyncCallback(SocketRead), communicationSocket);
+				}
+				catch
+				{
+					communicationSocket.Close();
+				}
 			}
 			else
 			{
