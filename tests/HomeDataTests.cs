@@ -154,6 +154,19 @@ namespace JalvoNix.Tests
         }
 
         [Fact]
+        public void PersonWhosePhotosAreAllDeleted_IsStillListedAndRead()
+        {
+            SQLServerCEDatabase db = NewDatabase();
+            Person person = NewPerson(db, "Cerny", "Tomas");
+            Photo photo = new Photo(0, person.Id, 1, 0, "face.jpg", new byte[] { 1, 2, 3 });
+            db.Save(photo);
+            db.Delete(photo);
+
+            Assert.Equal(0, db.GetPersons().Single().PhotosCount);
+            Assert.Equal("Cerny", db.GetPerson(person.Id).Family);
+        }
+
+        [Fact]
         public void Areas_WithTheirPersons()
         {
             SQLServerCEDatabase db = NewDatabase();

@@ -184,9 +184,9 @@ namespace JalvoNix.Home.Database
                 else
                 {
                     // From version 12 the photo count excludes photos with bit 0x01 set in
-                    // Priznaky. The "is null" test keeps a person with no photos, whose
-                    // left-joined row has a null Priznaky, and gives a count of 0.
-                    com.CommandText = "select O.IdOsoba as IdOsoba, O.TitulPred as TitulPred, O.TitulZa as TitulZa, O.Jmeno1 as Jmeno1, O.Jmeno2 as Jmeno2, O.Prijmeni as Prijmeni, O.Poznamka as Poznamka, O.Budova as Budova, O.Vchod as Vchod, O.Byt as Byt, O.Telefon as Telefon, O.EMail as EMail, O.Priznaky as Priznaky, O.Pin as Pin, O.ExpiraceOpravneni as ExpiraceOpravneni, count(F.IdFotka) as PocetFotografii from Osoba O left join Fotka F on (F.Id_Osoba = O.IdOsoba) where IdOsoba = @IdOsoba and ((F.Priznaky & 0x01 = 0x00) or (F.Priznaky is null)) group by O.IdOsoba, O.TitulPred, O.TitulZa, O.Jmeno1, O.Jmeno2, O.Prijmeni, O.Poznamka, O.Budova, O.Vchod, O.Byt, O.Telefon, O.EMail, O.Priznaky, O.Pin, O.ExpiraceOpravneni";
+                    // Priznaky. The photo test sits in the join, so a person with no counted
+                    // photos keeps one left-joined row and gets a count of 0.
+                    com.CommandText = "select O.IdOsoba as IdOsoba, O.TitulPred as TitulPred, O.TitulZa as TitulZa, O.Jmeno1 as Jmeno1, O.Jmeno2 as Jmeno2, O.Prijmeni as Prijmeni, O.Poznamka as Poznamka, O.Budova as Budova, O.Vchod as Vchod, O.Byt as Byt, O.Telefon as Telefon, O.EMail as EMail, O.Priznaky as Priznaky, O.Pin as Pin, O.ExpiraceOpravneni as ExpiraceOpravneni, count(F.IdFotka) as PocetFotografii from Osoba O left join Fotka F on (F.Id_Osoba = O.IdOsoba and ((F.Priznaky & 0x01 = 0x00) or (F.Priznaky is null))) where O.IdOsoba = @IdOsoba group by O.IdOsoba, O.TitulPred, O.TitulZa, O.Jmeno1, O.Jmeno2, O.Prijmeni, O.Poznamka, O.Budova, O.Vchod, O.Byt, O.Telefon, O.EMail, O.Priznaky, O.Pin, O.ExpiraceOpravneni";
                 }
 
                 com.Parameters.AddWithValue("@IdOsoba", id);
