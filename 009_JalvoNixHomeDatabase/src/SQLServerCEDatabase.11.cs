@@ -71,10 +71,10 @@ namespace JalvoNix.Home.Database
                 {
                     Event _event = new Event();
                                         
-                    // Columns 1, 13, 14 and 15 are read without a null check, so a row with a
-                    // missing module, KodKlavesy, Ulozen or Priznaky throws. M.IdModul comes from
-                    // a left join, so an event whose module row is gone also fails here.
-                    _event.IdModule = reader.GetInt32(1);
+                    // Columns 13, 14 and 15 are read without a null check, so a row with a
+                    // missing KodKlavesy, Ulozen or Priznaky throws. M.IdModul comes from
+                    // a left join, so an event whose module row is gone gets module id 0.
+                    _event.IdModule = reader.IsDBNull(1) ? 0 : reader.GetInt32(1);
                     if (!reader.IsDBNull(16))
                     {
                         _event.ModuleHWAddress = reader.GetInt32(16);
@@ -304,9 +304,9 @@ namespace JalvoNix.Home.Database
             {
                 throw;
             }
-            // GetDatabaseVariable returns null when the variable is missing, so this line throws
-            // NullReferenceException when no password is stored.
-            return databaseVariable.Value;
+            // GetDatabaseVariable returns null when the variable is missing, so null is returned
+            // when no password is stored.
+            return databaseVariable != null ? databaseVariable.Value : null;
         }
 
         /// <summary>
@@ -626,10 +626,10 @@ namespace JalvoNix.Home.Database
                         // may be 0.
                         int whiteListHourFrom = reader.GetInt32(0) & 0x7F; // vezmu jen spodních 7 bitů
                         if (!schedules.Contains(whiteListHourFrom)) schedules.Add(whiteListHourFrom);
-                        // Unlike Cfg28, Cfg29 is used whole, with no 0x7F mask. A row chosen only
+                        // Like Cfg28, only the low 7 bits of Cfg29 hold the hour. A row chosen only
                         // because of Cfg28 or Cfg37 therefore still adds its Cfg29 value, which
                         // may be zero.
-                        int blackListHourFrom = reader.GetInt32(1);
+                        int blackListHourFrom = reader.GetInt32(1) & 0x7F;
                         if (!schedules.Contains(blackListHourFrom)) schedules.Add(blackListHourFrom);
                         if (_databaseVersion > 9)
                         {
