@@ -167,6 +167,22 @@ namespace JalvoNix.Tests
         }
 
         [Fact]
+        public void ModulesOfAnArea_KeepTheirSettings38To43()
+        {
+            SQLServerCEDatabase db = NewDatabase();
+            Area house = new Area(0, 0, 0, "House", 0, 0);
+            db.Save(house);
+            Module module = NewModule(db, house.Id);
+            module.Cfg38 = 38;
+            module.Cfg41 = 41;
+            module.Cfg43 = 43;
+            db.Save(module);
+
+            Module read = db.GetModules(house).Single();
+            Assert.Equal(new[] { 38, 41, 43 }, new[] { read.Cfg38, read.Cfg41, read.Cfg43 });
+        }
+
+        [Fact]
         public void Areas_WithTheirPersons()
         {
             SQLServerCEDatabase db = NewDatabase();

@@ -358,9 +358,9 @@ namespace JalvoNix.Home.Database
                     }
                     if (_databaseVersion > 12)
                     {
-                        module.Cfg38 = (int)reader["Cfg41"];
-                        module.Cfg39 = (int)reader["Cfg42"];
-                        module.Cfg40 = (int)reader["Cfg43"];
+                        module.Cfg41 = (int)reader["Cfg41"];
+                        module.Cfg42 = (int)reader["Cfg42"];
+                        module.Cfg43 = (int)reader["Cfg43"];
                     }
                     if (_databaseVersion > 13)
                     {
