@@ -456,9 +456,10 @@ namespace JalvoNix.Home.Database
                 SqlCeDataReader reader = sqlCommand.ExecuteReader();
                 while (reader.Read())
                 {
-                    // Priznaky is selected but not passed to the constructor, so loaded holidays
-                    // carry whatever flags the constructor sets.
+                    // Priznaky is not a constructor argument, so the stored flags are assigned
+                    // after construction.
                     Holiday holiday = new Holiday((int)reader["IdSvatek"], (int)reader["Den"], (int)reader["Mesic"], (string)reader["Nazev"]);
+                    holiday.Flags = (int)reader["Priznaky"];
                     holiday.Changed = false;
                     holidays.Add(holiday);
                 }
