@@ -284,6 +284,10 @@ namespace JalvoNix.Home.Database
             {
                 throw;
             }
+            finally
+            {
+                DBConnection.Close();
+            }
 
             return modules;
         }

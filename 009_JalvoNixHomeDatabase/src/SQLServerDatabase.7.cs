@@ -14,8 +14,6 @@ namespace JalvoNix.Home.Database
     // **************************************
     public void Save(Event ev)
     {
-      // Connections are closed only on success. The catch rethrows without closing, so a failure
-      // leaves closing to the collector.
       SqlConnection connection = new SqlConnection(_connectionString);
       SqlCommand command       = new SqlCommand();
       command.Connection = connection;
@@ -144,6 +142,10 @@ namespace JalvoNix.Home.Database
       catch
       {
         throw;
+      }
+      finally
+      {
+        connection.Close();
       }
     }
 
