@@ -891,6 +891,8 @@ namespace JalvoNix.Home.Database {
                 // Any exception from opening, querying or casting propagates to the caller
                 // unchanged. Fields assigned before the failing cast keep their new values.
                 throw;
+            } finally {
+                DbConnection.Close();
                 }
             }
 
