@@ -238,13 +238,12 @@ namespace JalvoNix.Home.Database
                         module.Cfg13 = (int)reader["Cfg13"];
                     }
 
-                    // Runs after the block above, so for versions 13 and later these assignments
-                    // overwrite the values just read there.
+                    // Version 13 adds Cfg41, Cfg42 and Cfg43.
                     if (_databaseVersion > 12)
                     {
-                        module.Cfg38 = (int)reader["Cfg41"];
-                        module.Cfg39 = (int)reader["Cfg42"];
-                        module.Cfg40 = (int)reader["Cfg43"];
+                        module.Cfg41 = (int)reader["Cfg41"];
+                        module.Cfg42 = (int)reader["Cfg42"];
+                        module.Cfg43 = (int)reader["Cfg43"];
                     }
 
                     // Each later block adds only the columns its version introduced. For example,
@@ -294,8 +293,7 @@ namespace JalvoNix.Home.Database
                     list.Add(module);
                 }
 
-                // Closing happens only on the success path. The reader must be closed before the
-                // connection.
+                // The reader must be closed before the connection.
                 reader.Close();
                 con.Close();
             }
@@ -304,6 +302,10 @@ namespace JalvoNix.Home.Database
                 // Rethrows unchanged, keeping the original stack trace. Any SqlException or cast
                 // failure reaches the caller, and no partial list is returned.
                 throw;
+            }
+            finally
+            {
+                con.Close();
             }
 
             return list;
