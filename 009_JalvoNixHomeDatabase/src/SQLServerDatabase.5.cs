@@ -372,8 +372,6 @@ namespace JalvoNix.Home.Database
                     command.ExecuteNonQuery();
                 }
 
-                // Close is reached only on success. On an exception the method leaves through the
-                // catch before this line.
                 con.Close();
                 // Changed is cleared only after the statement has run without an exception. A
                 // failed save leaves the module marked as changed, so a caller can retry it.
@@ -384,6 +382,11 @@ namespace JalvoNix.Home.Database
                 // The bare throw rethrows the original exception with its stack trace intact.
                 // Callers see the SqlException from Open or Execute unchanged.
                 throw;
+            }
+            finally
+            {
+                command.Dispose();
+                con.Dispose();
             }
         }
     }
