@@ -86,7 +86,7 @@ namespace JalvoNix.Home.Database
                 if (_databaseVersion >= 19)
                 {
                     cmd.Parameters.AddWithValue("@Cfg104", module.Cfg104);
-                    cmd.Parameters.AddWithValue("@Cfg105", module.Cfg104);
+                    cmd.Parameters.AddWithValue("@Cfg105", module.Cfg105);
                 }
                 cmd.ExecuteNonQuery();
                 cnn.Close();
@@ -515,6 +515,7 @@ namespace JalvoNix.Home.Database
                 while (rdr.Read())
                 {
                     Holiday holiday = new Holiday((int)rdr["IdSvatek"], (int)rdr["Den"], (int)rdr["Mesic"], (string)rdr["Nazev"]);
+                    holiday.Flags = (int)rdr["Priznaky"];
                     holiday.Changed = false;
                     holidays.Add(holiday);
                 }
