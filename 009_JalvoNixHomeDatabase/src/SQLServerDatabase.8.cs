@@ -706,7 +706,7 @@ namespace JalvoNix.Home.Database
                 throw;
             }
 
-            return v.Value;
+            return (v != null) ? v.Value : null;
         }
 
         public String GetMasterPassword()
@@ -722,7 +722,7 @@ namespace JalvoNix.Home.Database
                 throw;
             }
 
-            return v.Value;
+            return (v != null) ? v.Value : null;
         }
         // Ak premenna nie je ulozena, funkcia ju vlozi do db
         public void SetUserPassword(String value)
@@ -975,7 +975,7 @@ namespace JalvoNix.Home.Database
                             IDs.Add(id1);
                         }
 
-                        Int32 id2 = dataReader.GetInt32(1);
+                        Int32 id2 = dataReader.GetInt32(1) & 0x7F;
 
                         if (!IDs.Contains(id2) && (id2 > 0))
                         {
