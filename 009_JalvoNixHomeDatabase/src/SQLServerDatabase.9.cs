@@ -581,9 +581,9 @@ namespace JalvoNix.Home.Database
 					cameraEventArgs.RuleId = reader.GetInt32(1);
 					cameraEventArgs.EventId = ev.Id;
 					cameraEventArgs.DateTime = reader.GetDateTime(3);
-					// A NULL Data column (stored for empty bitmaps) gives DBNull here, and the
-					// byte[] cast throws.
-					cameraEventArgs.BitmapData = (byte[])reader.GetValue(4);
+					// A NULL Data column (stored for empty bitmaps) is read back as an empty
+					// array.
+					cameraEventArgs.BitmapData = reader.IsDBNull(4) ? new byte[0] : (byte[])reader.GetValue(4);
 					cameraEventArgs.CameraName = reader.GetString(5);
 					list.Add(cameraEventArgs);
 				}
