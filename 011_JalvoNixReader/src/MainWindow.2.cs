@@ -2825,8 +2825,8 @@ namespace JalvoNix.Reader
                 }
 
                 // Reattach only after every programmatic index change, or the handlers would fire
-                // once per assignment above. If an exception jumps to the catch first, this step
-                // is skipped and the handlers stay detached until the next successful read.
+                // once per assignment above. If an exception jumps to the catch first, the catch
+                // reattaches them instead.
                 moduleOperatingModeComboBox.SelectedIndexChanged += new EventHandler(comboBox10_SelectedIndexChanged);
                 wiegandOperatingModeComboBox.SelectedIndexChanged += new EventHandler(comboBox9_SelectedIndexChanged);
                 comboBoxInput3Function.SelectedIndexChanged += new System.EventHandler(comboBoxInput3Function_SelectedIndexChanged);
@@ -2852,8 +2852,15 @@ namespace JalvoNix.Reader
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                moduleOperatingModeComboBox.SelectedIndexChanged -= new EventHandler(comboBox10_SelectedIndexChanged);
+                wiegandOperatingModeComboBox.SelectedIndexChanged -= new EventHandler(comboBox9_SelectedIndexChanged);
+                comboBoxInput3Function.SelectedIndexChanged -= new System.EventHandler(comboBoxInput3Function_SelectedIndexChanged);
+                moduleOperatingModeComboBox.SelectedIndexChanged += new EventHandler(comboBox10_SelectedIndexChanged);
+                wiegandOperatingModeComboBox.SelectedIndexChanged += new EventHandler(comboBox9_SelectedIndexChanged);
+                comboBoxInput3Function.SelectedIndexChanged += new System.EventHandler(comboBoxInput3Function_SelectedIndexChanged);
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             #endregion
 
