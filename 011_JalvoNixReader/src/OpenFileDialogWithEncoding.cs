@@ -335,7 +335,10 @@ namespace JalvoNix.Reader
                     if (nmhdr.Code == CDN_FILEOK)
                     {
                         int index = SendMessage(m_ComboHandle, CB_GETCURSEL, 0, 0);
-                        _encoding = Encoding.GetEncoding(_encodings[index].Name);
+                        if (index >= 0)
+                        {
+                            _encoding = Encoding.GetEncoding(_encodings[index].Name);
+                        }
                     }                    
                     break;
             }            
