@@ -243,8 +243,13 @@ namespace JalvoNix.Reader.Controls
 		protected override void OnKeyDown(KeyEventArgs ke)
 		{		
 			// This assumes DataSource is the DataTable built by the Schedule setter. If no
-			// schedule was set, dt is null and the row lookup throws.
+			// schedule was set, dt is null and the default key handling is used.
 			DataTable dt=DataSource as DataTable;
+			if (dt==null)
+			{
+				base.OnKeyDown(ke);
+				return;
+			}
 			// CurrentCell indexes columns by position in TableStyles[0]. The mapping name is then
 			// used to read the bound cell, so both must follow the column order set in the
 			// constructor.
