@@ -64,6 +64,7 @@ namespace JalvoNix.Reader.Data
 				if (_strikeControl != value)
 				{
 					_strikeControl = value;
+					_changed = true;
 				}
 			}
 		}
@@ -169,6 +170,7 @@ namespace JalvoNix.Reader.Data
 				if (_tamperAlarm != value)
 				{
 					_tamperAlarm = value;
+					_changed = true;
 				}
 			}
 		}
