@@ -548,7 +548,7 @@ namespace JalvoNix.Reader.Data
             {
                 if (minVal < Math.Abs(iv[i]))
                 {
-                    minVal = iv[i];
+                    minVal = Math.Abs(iv[i]);
                     index = i;
                 }
             }
