@@ -9,6 +9,7 @@ namespace JalvoNix.Reader.Data
 	/// <summary>
 	/// Class performs an operations on time defined in specified schedule.
 	/// </summary>
+	[Serializable]
 	public class ScheduleTime : IChangedInfo, IXmlLoadSave, IComparable
 	{
 		private bool _changed = true;
