@@ -246,9 +246,9 @@ namespace RenvaRex.Classes
         //----------------------------------------------------------------------------------------
         void Loop()
         {
-            // The thread checks itself, so this is true for as long as the loop runs; the real
-            // exit is the _stop check below.
-            while (_thread.IsAlive)
+            // The loop runs while this thread is still the current one, so Close or a later
+            // Open ends it; the usual exit is the _stop check below.
+            while (ReferenceEquals(_thread, Thread.CurrentThread))
             {
                 if (_eventsQueue.Count > 0)
                 {
@@ -300,6 +300,7 @@ namespace RenvaRex.Classes
                         // themselves.
                         if (OnException != null)
                             OnException(this, ex, filename);
+                        Thread.Sleep(150);
                     }
                 }
 
