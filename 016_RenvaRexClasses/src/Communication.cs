@@ -797,6 +797,10 @@ namespace RenvaRex.Classes
 
 					lock (_queue)
 					{
+						if (_queue.Count == 0)
+						{
+							break;
+						}
 						Event = _queue[0];
 						_queue.RemoveAt(0);
 					}
