@@ -544,9 +544,9 @@ namespace RenvaRex.Classes
                     //USB reader driver
                     if (OSVersionInfo.MajorVersion < 10)
 					{
-						// A minor version above 2 selects the stm_win8 folder. For example, major
+						// A minor version of 2 or above selects the stm_win8 folder. For example, major
 						// 6 with minor 3 takes this branch.
-						if (OSVersionInfo.MinorVersion > 2)
+						if (OSVersionInfo.MinorVersion >= 2)
                         {
 							// Only the 32-bit and 64-bit values are matched. Any other
 							// architecture value adds no reader driver, leaving only the two FTDI
@@ -589,7 +589,7 @@ namespace RenvaRex.Classes
                         else if (OSVersionInfo.MinorVersion == 1)
                         {
 							// Minor version 1 selects the stm_win7 folder, for example major 6
-							// with minor 1. Minor versions other than 1 and above 2 add no reader
+							// with minor 1. Minor versions other than 1 and 2 or above add no reader
 							// driver, so those lists keep only the two FTDI rows.
 							if (OSVersionInfo.OSBits == OSVersionInfo.SoftwareArchitecture.BIT_32)
 							{
