@@ -52,8 +52,8 @@ namespace RenvaRex.Classes
                     if (attribute is DefaultValueAttribute)
                     {
                         // Dictionary.Add throws if a property name repeats, and a null default
-                        // value throws at ToString.
-                        values.Add(propertyInfo.Name, (attribute as DefaultValueAttribute).Value.ToString());
+                        // value is listed as an empty string.
+                        values.Add(propertyInfo.Name, Convert.ToString((attribute as DefaultValueAttribute).Value));
                     }
                 }
             }
