@@ -917,7 +917,7 @@ namespace RenvaRex.Classes {
             try {
                 DirectoryInfo info = new DirectoryInfo(Path.GetDirectoryName(FileName));
                 List<FileInfo> files = info.GetFiles(Path.GetFileNameWithoutExtension(FileName) + ".*").ToList();
-                using (FileStream zip = new FileStream(_backupPath, FileMode.Create, FileAccess.Write)) {
+                using (FileStream zip = new FileStream(BackupPath, FileMode.Create, FileAccess.Write)) {
                     using (ZipArchive archive = new ZipArchive(zip, ZipArchiveMode.Create)) {
                         foreach (FileInfo file in files) {
                             if (String.Compare(file.Extension, ".hitevents", true) == 0 || String.Compare(file.Extension, ".hitdata", true) == 0) {
