@@ -24,8 +24,8 @@ namespace RenvaRex.Classes
         public event EventHandler AfterRestart;
 
         /// <summary>
-        /// The restart moment is fixed when the object is created, not when Start is called, so any
-        /// delay between the two shortens the wait.
+        /// The restart moment is set again when Start is called, so the wait is always RestartDelay
+        /// seconds from the start.
         /// </summary>
         private DateTime _restartDateTime = DateTime.Now.AddSeconds(RestartDelay);
 
@@ -36,12 +36,13 @@ namespace RenvaRex.Classes
 
         public void Start()
         {
-            _thread = new Thread(Loop);
-            _thread.Start();
-            // The line is closed after the thread starts; a failure to close is ignored so the
+            // The line is closed before the thread starts; a failure to close is ignored so the
             // delayed reopen still happens.
             try { _line.Close(); }
             catch (Exception) { }
+            _restartDateTime = DateTime.Now.AddSeconds(RestartDelay);
+            _thread = new Thread(Loop);
+            _thread.Start();
         }
         private bool _stop = false;
         public void Stop()
