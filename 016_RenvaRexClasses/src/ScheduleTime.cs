@@ -151,9 +151,9 @@ namespace RenvaRex.Classes
 
         public void CopyTo(ScheduleTime target)
         {
-            // The hour is written to the field and raises no change, while the minute goes through
-            // the property and can mark the target changed.
-            target._hour = this.Hour;
+            // Both the hour and the minute go through the properties and can mark the target
+            // changed.
+            target.Hour = this.Hour;
             target.Minute = this.Minute;
         }
 
