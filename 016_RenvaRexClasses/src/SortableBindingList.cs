@@ -29,15 +29,15 @@ namespace RenvaRex.Classes
         protected override bool SupportsSortingCore { get { return true; } }
         protected override bool IsSortedCore { get { return _isSorted; } }
         /// <summary>
-        /// Always reports ascending, whatever direction was last applied.
+        /// Reports the direction that was last applied.
         /// </summary>
-        protected override ListSortDirection SortDirectionCore { get { return ListSortDirection.Ascending; } }
+        protected override ListSortDirection SortDirectionCore { get { return _sortDirection; } }
         private PropertyDescriptor _sortProperty;
         protected override PropertyDescriptor SortPropertyCore { get { return _sortProperty; } }
 
         protected override void ApplySortCore(PropertyDescriptor property, ListSortDirection direction)
         {
-            // Sorts the underlying list in place; no ListChanged reset is raised here.
+            // Sorts the underlying list in place, then raises a ListChanged reset.
             List<T> items = (List<T>)this.Items;
             // Properties whose type does not implement IComparable are left unsorted but still
             // flagged as sorted.
@@ -72,6 +72,7 @@ namespace RenvaRex.Classes
             _isSorted = true;
             _sortProperty = property;
             _sortDirection = direction;
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
         public void Sort(PropertyDescriptor property, ListSortDirection direction)
