@@ -191,6 +191,9 @@ namespace RenvaRex.Controls
         // on.
         _dialogs.Remove(this);
       }
+
+      timerRefresh.Stop();
+      timerRefresh.Dispose();
     }
 
     private void CommunicationLineStatusDlg_FormClosing(object sender, FormClosingEventArgs e)
