@@ -122,7 +122,7 @@ namespace RenvaRex.Controls
                         PropertyInfo propInfo = item.Tag.GetType().GetProperty(_dataPropertyName);
                         if (propInfo != null)
                         {
-                            return propInfo.GetValue(item.Tag, null).ToString();
+                            return (propInfo.GetValue(item.Tag, null) ?? string.Empty).ToString();
                         }
                     }
 
