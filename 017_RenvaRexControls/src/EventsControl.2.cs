@@ -253,7 +253,7 @@ namespace RenvaRex.Controls {
 			}
 
 			maxWidth = 0f;
-			User selectedUser = comboBoxFilterUser.SelectedItem is User ? (User)comboBoxFilterUser.SelectedItem : _userAll;
+			User selectedUser = comboBoxFilterUser.SelectedItem is User ? (User)comboBoxFilterUser.SelectedItem : null;
 			List<User> users = null;
 			List<User> deletedUsers = null;
 			if (comboBoxFilterUser.SelectedItem is User) {
