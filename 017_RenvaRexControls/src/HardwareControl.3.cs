@@ -147,7 +147,7 @@ namespace RenvaRex.Controls
                         communicationLineNode.ForeColor = Color.Gray;
                     }
 
-                    if (selectedNodesPath.Contains(communicationLineNode.FullPath))
+                    if (selectedNodesPath.Contains(rootNode.Text + treeViewHardware.PathSeparator + communicationLineNode.Text))
                     {
                         communicationLineNode.BackColor = treeViewHardware.SelectionBackColor;
                     }
@@ -238,16 +238,16 @@ namespace RenvaRex.Controls
                         treeViewHardware.Sort();
                         treeViewHardware.ExpandAll();
                         treeViewHardware.EndUpdate();
-                    }));
 
-                    //ensureVisible = true and selectNode = true
-                    selectedNodesPath.ForEach(np =>
-                    {
-                        // The stored paths are applied again only after the new root is in the
-                        // view, because paths can be matched only against nodes that are in the
-                        // tree.
-                        treeViewHardware.SelectNodeByPath(np);
-                    });
+                        //ensureVisible = true and selectNode = true
+                        selectedNodesPath.ForEach(np =>
+                        {
+                            // The stored paths are applied again only after the new root is in the
+                            // view, because paths can be matched only against nodes that are in the
+                            // tree.
+                            treeViewHardware.SelectNodeByPath(np);
+                        });
+                    }));
                 }
                 else
                 {
