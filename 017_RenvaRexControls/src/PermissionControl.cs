@@ -50,7 +50,9 @@ namespace RenvaRex.Controls
                 // The assigned value is ignored. The label is loaded from the user bound to the
                 // current row and the reader held in the column's Tag, so
                 // EditingControlDataGridView must be set first. If there is no permission, or no
-                // schedule Number matches, the label keeps its previous text and Tag.
+                // schedule Number matches, the label is left empty with no Tag.
+                this.labelScheduleName.Text = string.Empty;
+                this.labelScheduleName.Tag = null;
                 DataGridViewCell _cell = this._dataGridView.CurrentCell;
                 if (_cell is object && _cell.OwningColumn.Tag is KeyValuePair<UInt32, Reader> _kvp)
                 {
