@@ -19,6 +19,7 @@ namespace RenvaRex.Controls
         private DateTime _permissionExpiration = DateTime.Now;
 
         private static PermissionExpirationControlDropDown _dropDownControl;
+        private static PermissionExpirationControl _dropDownOwner;
 
         /// <summary>
         /// Created on first use and reused for every cell. It starts hidden, and a double-click in
@@ -212,15 +213,24 @@ namespace RenvaRex.Controls
                 }
 
                 DropDownControl.Parent = _dataGridView;
+                // The VisibleChanged handler is moved to the instance now showing the drop-down,
+                // so it is bound to one instance at a time.
+                if (_dropDownOwner != this)
+                {
+                    if (_dropDownOwner is object)
+                    {
+                        DropDownControl.VisibleChanged -= _dropDownOwner.DropDownControl_VisibleChanged;
+                    }
+                    DropDownControl.VisibleChanged += DropDownControl_VisibleChanged;
+                    _dropDownOwner = this;
+                }
                 // The first showing happens off-screen. It runs the drop-down's VisibleChanged,
                 // which sizes it and sets WasDisplayed, so Width and Height are final before
-                // placement. The VisibleChanged handler is attached only here, so it is bound to
-                // this instance alone.
+                // placement.
                 if (!DropDownControl.WasDisplayed)
                 {
                     DropDownControl.Top = -500;
                     DropDownControl.Left = -500;
-                    DropDownControl.VisibleChanged += DropDownControl_VisibleChanged;
                     DropDownControl.Show();
                 }
 
