@@ -81,7 +81,7 @@ namespace RenvaRex.Controls
 
                     if (pinValue > 0)
                     {
-                        Console.WriteLine(s + " = " + GetPinString(pinValue));
+                        Console.WriteLine(s + " = *****");
                         return GetPinString(pinValue);
                     }
                     else
