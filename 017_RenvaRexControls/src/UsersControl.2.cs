@@ -556,11 +556,11 @@ namespace RenvaRex.Controls
 
 			// Cycling moves to the first schedule whose number is at least the current index + 1
 			// and wraps around to the first one. For example, with schedules 2 and 5, an index of
-			// 5 goes back to 2. The current cell is expected to have a permission for its reader.
+			// 5 goes back to 2. A current cell without a permission for its reader counts as denied (0).
 			if (dataGridViewUsers.CurrentCell is DataGridViewPermissionCell &&  schedules.Count > 0)
 			{
-				Int32 nextScheduleIndex = ((User)dataGridViewUsers.CurrentCell.OwningRow .DataBoundItem )
-				                                     .FindPermission(((KeyValuePair<UInt32, Reader>)dataGridViewUsers.CurrentCell.OwningColumn.Tag).Value.Id).ScheduleIndex + 1;
+				Permission currentPermission = GetCurrentPermission();
+				Int32 nextScheduleIndex = (currentPermission != null ? currentPermission.ScheduleIndex : 0) + 1;
 
 				foreach (Schedule schedule in schedules)
 				{
