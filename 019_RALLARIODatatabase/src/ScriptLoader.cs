@@ -50,7 +50,7 @@ namespace RALLARIO.Datatabase
             // "GO" in upper case or "go" at the very start of the file does not split. Empty
             // pieces are dropped.
             return script.Split(new string[] { 
-                " go ", " go\r\n", "\r\ngo", "\r\ngo\r\n", "\tgo ", " go\t", "\tgo\t", "\r\ngo\t", "\tgo\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                " go ", " go\r\n", "\r\ngo ", "\r\ngo\r\n", "\tgo ", " go\t", "\tgo\t", "\r\ngo\t", "\tgo\r\n" }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         private static string LoadTxtScript(string fileName)
