@@ -183,6 +183,8 @@ namespace RALLARIO.FirmwareTools {
                     }
                     _serialNumber = serialNumber;
                     _firmwareData = new byte[0];
+                    _plusCard = 0;
+                    _minusCard = 0;
                     _configurationCommands.Clear();
                     uint checkSum = 0;
                     for (int inc = 0; inc < doc.DocumentElement.ChildNodes.Count; inc++) {
