@@ -117,6 +117,7 @@ namespace RALLARIO.ISqlLoadSave
                             // Recursion passes the same databaseVersion, so version filtering
                             // applies at every nesting level. A nested type that refers back to
                             // its own type recurses without end.
+                            if (include == true)
                             foreach (var innerItem in FindSqlColumnsAndTypes(inner, databaseVersion))
                             {
                                 // A nested ISqlLoadSave property becomes no column of its own. Its
@@ -223,7 +224,7 @@ namespace RALLARIO.ISqlLoadSave
                     script.AppendLine(string.Format("\t{0}[{1}] {2}{3}",
                         i == 0 ? " " : ",",
                         item_.Key,
-                        item_.Value.Item1.ToString(),
+                        item_.Value.Item1 == SqlDbType.NVarChar ? string.Format("{0}({1})", item_.Value.Item1, item_.Value.Item2) : item_.Value.Item1.ToString(),
                         item_.Value.Item3.IsPrimaryKey && item_.Value.Item3.IsAutoIncrement ? " identity (1, 1)" : ""));
                     i++;
                 }
@@ -305,7 +306,7 @@ namespace RALLARIO.ISqlLoadSave
                     script.AppendLine(string.Format("\t{0}@{1} {2}",
                         i == 0 ? " " : ",",
                         item_.Key,
-                        item_.Value.Item1.ToString()));
+                        item_.Value.Item1 == SqlDbType.NVarChar ? string.Format("{0}({1})", item_.Value.Item1, item_.Value.Item2) : item_.Value.Item1.ToString()));
                     i++;
                 }
                 script.AppendLine("as");
@@ -430,12 +431,12 @@ namespace RALLARIO.ISqlLoadSave
                     }
                     script.AppendLine("\t\t)");
                 }
+                script.AppendLine("end");
                 if (primaryKeyAutoIncrement == true)
                 {
                     // The procedure returns the key only in the auto-increment case.
                     script.AppendLine(string.Format("\treturn @{0}", primaryKeyName));
                 }
-                script.AppendLine("end");
                 script.AppendLine("go");
                 return script.ToString();
             }
