@@ -32,6 +32,7 @@ namespace RALLARIO.LocalReader.Base
                 }
                 else
                 {
+                    _filter = null;
                     checkBoxFilterEnabled.Checked = false;
                     numericUpDownFirstDataBit.Value = 1;
                     numericUpDownLastDataBit.Value = 24;
