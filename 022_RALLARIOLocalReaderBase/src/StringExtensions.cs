@@ -17,7 +17,7 @@ namespace RALLARIO.LocalReader.Base
                 string[] spl = text.Split("-".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 List<byte> bytes = new List<byte>();
 
-                if (spl.Length == 1 && spl[0].Length > 2)
+                if (spl.Length == 1 && spl[0].Length >= 2)
                 {
                     if (text.Length % 2 == 0)
                     {
