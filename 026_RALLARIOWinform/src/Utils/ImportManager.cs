@@ -361,7 +361,7 @@ public class ImportManager
 
         try
         {
-            TextFieldParser parser = new TextFieldParser(_path, _encoding);
+            using TextFieldParser parser = new TextFieldParser(_path, _encoding);
             parser.HasFieldsEnclosedInQuotes = _fieldsEnclosedInQuotes;
             List<string> splits = new List<string>();
             foreach (char c in _splitChars)
