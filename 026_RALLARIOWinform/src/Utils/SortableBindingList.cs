@@ -19,6 +19,11 @@ namespace RALLARIO.Winform.Utils
         public PropertyDescriptor SortProperty { get { return _sortProperty; } }
         public ListSortDirection SortDirection { get { return _sortDirection; } }
 
+        protected override bool SupportsSortingCore { get { return true; } }
+        protected override bool IsSortedCore { get { return _isSorted; } }
+        protected override PropertyDescriptor SortPropertyCore { get { return _sortProperty; } }
+        protected override ListSortDirection SortDirectionCore { get { return _sortDirection; } }
+
         /// <summary>
         /// Stores the requested property and direction, then runs the in-place sort.
         /// </summary>
@@ -71,6 +76,8 @@ namespace RALLARIO.Winform.Utils
 
             _sortProperty = property;
             _sortDirection = direction;
+
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
     }
 }
