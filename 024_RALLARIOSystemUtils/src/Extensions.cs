@@ -22,8 +22,8 @@ namespace RALLARIO.SystemUtils
         }
 
         /// <summary>
-        /// Doubles each quote character, then wraps the value in quotes if it held a quote or the
-        /// delimiter. With ',' and '"', a"b becomes "a""b" and a,b becomes "a,b".
+        /// Doubles each quote character, then wraps the value in quotes if it held a quote, the
+        /// delimiter or a line break. With ',' and '"', a"b becomes "a""b" and a,b becomes "a,b".
         /// </summary>
         public static string Quote(this string value, char delimiter, char quote)
         {
@@ -35,7 +35,7 @@ namespace RALLARIO.SystemUtils
                 isQuoted = true;
                 value = value.Replace(quote.ToString(), new string(new char[] { quote, quote }));
             }
-            if (value.IndexOf(delimiter) >= 0)
+            if (value.IndexOf(delimiter) >= 0 || value.IndexOfAny(new char[] { '\r', '\n' }) >= 0)
                 isQuoted = true;
             if (isQuoted)
                 value = string.Format("{0}{1}{2}", quote, value, quote);

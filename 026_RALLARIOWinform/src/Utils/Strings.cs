@@ -69,7 +69,7 @@ namespace RALLARIO.Winform.Utils
         /// </summary>
         public static string AdjustCSV(string value, string separator, bool alwaysEncloseWithQuotes)
         {
-            if ((value.Contains(separator)) | alwaysEncloseWithQuotes)
+            if ((value.Contains(separator)) | value.Contains("\"") | value.Contains("\r") | value.Contains("\n") | alwaysEncloseWithQuotes)
             {
                 return  "\"" + value.Replace("\"", "\"\"") + "\"";
             }

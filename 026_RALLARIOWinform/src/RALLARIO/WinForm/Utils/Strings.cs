@@ -6,13 +6,12 @@ namespace RALLARIO.WinForm.Utils
     public class Strings
     {
         /// <summary>
-        /// Quotes the value when it contains the separator or when the caller forces it, doubling
-        /// any embedded quote: a"b with separator , and forcing on becomes "a""b". Line breaks
-        /// alone do not trigger quoting.
+        /// Quotes the value when it contains the separator, a quote or a line break, or when the
+        /// caller forces it, doubling any embedded quote: a"b becomes "a""b".
         /// </summary>
         public static string AdjustCSV(string value, string separator, bool alwaysEncloseWithQuotes)
         {
-            return (value.Contains(separator) || alwaysEncloseWithQuotes) ? ('"'
+            return (value.Contains(separator) || value.Contains("\"") || value.Contains("\r") || value.Contains("\n") || alwaysEncloseWithQuotes) ? ('"'
                     + value.Replace("\"", "\"\"") + '"') : value;
         }
 
