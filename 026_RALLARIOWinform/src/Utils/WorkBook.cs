@@ -424,11 +424,11 @@ namespace RALLARIO.Winform.Utils
         public override string ToString()
         {
             string mergeAccrossStr = string.Empty;
-            // MergeAcross is written only when the span is above 1, and it gets the ColSpan value
-            // itself. A span of 0 or 1 writes no merge.
+            // MergeAcross is written only when the span is above 1, and it gets the number of extra
+            // columns, ColSpan minus 1. A span of 0 or 1 writes no merge.
             if (_colSpan > 1)
             {
-                mergeAccrossStr = string.Format(" ss:MergeAcross=\"{0}\"", _colSpan.ToString());
+                mergeAccrossStr = string.Format(" ss:MergeAcross=\"{0}\"", (_colSpan - 1).ToString());
             }
 
             if (_data is DateTime)
