@@ -86,7 +86,9 @@ namespace REM181USBConnector
         private void comboBoxCOMPort_DropDown(object sender, EventArgs e)
         {
             // Rebuilt each time the list opens, so ports added since the last opening appear.
+            var currentPort = comboBoxCOMPort.Text;
             comboBoxCOMPort.DataSource = PortNames.GetPortNames();
+            comboBoxCOMPort.Text = currentPort;
         }
 
         private void comboBoxCOMPort_TextChanged(object sender, EventArgs e)

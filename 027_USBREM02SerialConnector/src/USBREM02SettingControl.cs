@@ -66,7 +66,9 @@ namespace USBREM02SerialConnector
         {
             // The port list is re-read on every drop-down, so it shows the ports present at that
             // moment.
+            var currentPort = comboBoxCOMPort.Text;
             comboBoxCOMPort.DataSource = PortNames.GetPortNames();
+            comboBoxCOMPort.Text = currentPort;
         }
 
         private void comboBoxCOMPort_TextChanged(object sender, EventArgs e)
