@@ -120,7 +120,7 @@ namespace JalvoNix.Home {
             // forward, with Shift it moves back.
             if (e.KeyCode == Keys.F3 && panel21.Visible && _foundItems.Count > 0) {
                 if (e.Modifiers == Keys.None) {
-                    buttonFindNext_Click_1(this, EventArgs.Empty);
+                    buttonFindNext_Click(this, EventArgs.Empty);
                 }
                 else if (e.Modifiers == Keys.Shift) {
                     buttonFindPrev_Click(this, EventArgs.Empty);

@@ -371,7 +371,7 @@ namespace JalvoNix.Home
 			}
 		}
 
-		void buttonFindNext_Click(object sender, EventArgs e)
+		void buttonFindClose_Click(object sender, EventArgs e)
 		{
 			LastUserInteraction = DateTime.Now;
 			panel21.Visible = false;
@@ -462,7 +462,7 @@ namespace JalvoNix.Home
 			}
 		}
 
-		void buttonFindNext_Click_1(object sender, EventArgs e)
+		void buttonFindNext_Click(object sender, EventArgs e)
 		{
 			LastUserInteraction = DateTime.Now;
 			try
@@ -538,7 +538,7 @@ namespace JalvoNix.Home
 		{
 		}
 
-		void comboBoxFindText_KeyDown(object sender, KeyEventArgs e)
+		void textBox1_KeyDown(object sender, KeyEventArgs e)
 		{
 			LastUserInteraction = DateTime.Now;
 			if (e.KeyCode == Keys.Return || e.KeyCode == Keys.F3)

@@ -770,7 +770,7 @@ namespace JalvoNix.Home
 			this.textBox1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.textBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.textBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
-			this.textBox1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.comboBoxFindText_KeyDown);
+			this.textBox1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox1_KeyDown);
 			this.label8.Name = "label8";
 			this.label8.Dock = System.Windows.Forms.DockStyle.Right;
 			this.label8.Width = 60;
@@ -784,12 +784,12 @@ namespace JalvoNix.Home
 			this.buttonFindNext.Dock = System.Windows.Forms.DockStyle.Right;
 			this.buttonFindNext.Width = 28;
 			this.buttonFindNext.Text = ">";
-			this.buttonFindNext.Click += new System.EventHandler(this.buttonFindNext_Click_1);
+			this.buttonFindNext.Click += new System.EventHandler(this.buttonFindNext_Click);
 			this.buttonFindClose.Name = "buttonFindClose";
 			this.buttonFindClose.Dock = System.Windows.Forms.DockStyle.Right;
 			this.buttonFindClose.Width = 28;
 			this.buttonFindClose.Text = "X";
-			this.buttonFindClose.Click += new System.EventHandler(this.buttonFindNext_Click);
+			this.buttonFindClose.Click += new System.EventHandler(this.buttonFindClose_Click);
 			this.panel22.Name = "panel22";
 			this.panel22.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.panel22.Height = 26;

@@ -41,8 +41,8 @@ namespace JalvoNix.Reader
                 // These three SelectedIndexChanged handlers are detached while indexes are set
                 // below, so filling in values does not trigger their reactions. They are
                 // reattached at the end and two of them are then called once by hand.
-                moduleOperatingModeComboBox.SelectedIndexChanged -= new EventHandler(comboBox10_SelectedIndexChanged);
-                wiegandOperatingModeComboBox.SelectedIndexChanged -= new EventHandler(comboBox9_SelectedIndexChanged);
+                moduleOperatingModeComboBox.SelectedIndexChanged -= new EventHandler(moduleOperatingModeComboBox_SelectedIndexChanged);
+                wiegandOperatingModeComboBox.SelectedIndexChanged -= new EventHandler(wiegandOperatingModeComboBox_SelectedIndexChanged);
                 comboBoxInput3Function.SelectedIndexChanged -= new System.EventHandler(comboBoxInput3Function_SelectedIndexChanged);
                 #endregion
 
@@ -2731,9 +2731,9 @@ namespace JalvoNix.Reader
                 // The two handlers are called once directly because they were detached while their
                 // combo boxes changed. This applies their dependent enabling from the final
                 // selections.
-                comboBox10_SelectedIndexChanged(this, EventArgs.Empty);
+                moduleOperatingModeComboBox_SelectedIndexChanged(this, EventArgs.Empty);
 
-                comboBox9_SelectedIndexChanged(this, EventArgs.Empty);
+                wiegandOperatingModeComboBox_SelectedIndexChanged(this, EventArgs.Empty);
 
                 if (_connectedDeviceInfo.HardwareType == DeviceInfo.HardwareTypes.APB_DAC)
                 {
@@ -2827,8 +2827,8 @@ namespace JalvoNix.Reader
                 // Reattach only after every programmatic index change, or the handlers would fire
                 // once per assignment above. If an exception jumps to the catch first, the catch
                 // reattaches them instead.
-                moduleOperatingModeComboBox.SelectedIndexChanged += new EventHandler(comboBox10_SelectedIndexChanged);
-                wiegandOperatingModeComboBox.SelectedIndexChanged += new EventHandler(comboBox9_SelectedIndexChanged);
+                moduleOperatingModeComboBox.SelectedIndexChanged += new EventHandler(moduleOperatingModeComboBox_SelectedIndexChanged);
+                wiegandOperatingModeComboBox.SelectedIndexChanged += new EventHandler(wiegandOperatingModeComboBox_SelectedIndexChanged);
                 comboBoxInput3Function.SelectedIndexChanged += new System.EventHandler(comboBoxInput3Function_SelectedIndexChanged);
 
                 // EnableIO3 runs after the input 3 handler is reattached, so it sees the final
@@ -2854,11 +2854,11 @@ namespace JalvoNix.Reader
             }
             catch (Exception ex)
             {
-                moduleOperatingModeComboBox.SelectedIndexChanged -= new EventHandler(comboBox10_SelectedIndexChanged);
-                wiegandOperatingModeComboBox.SelectedIndexChanged -= new EventHandler(comboBox9_SelectedIndexChanged);
+                moduleOperatingModeComboBox.SelectedIndexChanged -= new EventHandler(moduleOperatingModeComboBox_SelectedIndexChanged);
+                wiegandOperatingModeComboBox.SelectedIndexChanged -= new EventHandler(wiegandOperatingModeComboBox_SelectedIndexChanged);
                 comboBoxInput3Function.SelectedIndexChanged -= new System.EventHandler(comboBoxInput3Function_SelectedIndexChanged);
-                moduleOperatingModeComboBox.SelectedIndexChanged += new EventHandler(comboBox10_SelectedIndexChanged);
-                wiegandOperatingModeComboBox.SelectedIndexChanged += new EventHandler(comboBox9_SelectedIndexChanged);
+                moduleOperatingModeComboBox.SelectedIndexChanged += new EventHandler(moduleOperatingModeComboBox_SelectedIndexChanged);
+                wiegandOperatingModeComboBox.SelectedIndexChanged += new EventHandler(wiegandOperatingModeComboBox_SelectedIndexChanged);
                 comboBoxInput3Function.SelectedIndexChanged += new System.EventHandler(comboBoxInput3Function_SelectedIndexChanged);
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -344,7 +344,7 @@ namespace JalvoNix.Reader
         /// Module operating mode: the Wiegand widths belong to the Wiegand output, the pulse and
         /// status control to the IDS control.
         /// </summary>
-        private void comboBox10_SelectedIndexChanged(object sender, EventArgs e)
+        private void moduleOperatingModeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             moduleOperatingModeOptionsWiegandPanel.Enabled = moduleOperatingModeComboBox.SelectedIndex == 1;
             moduleOperatingModeOptionsIDSPanel.Enabled = moduleOperatingModeComboBox.SelectedIndex == 2;
@@ -353,7 +353,7 @@ namespace JalvoNix.Reader
         /// <summary>
         /// Wiegand input mode: the user data bits can be set only when the input is used.
         /// </summary>
-        private void comboBox9_SelectedIndexChanged(object sender, EventArgs e)
+        private void wiegandOperatingModeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             label29.Enabled = wiegandOperatingModeComboBox.Enabled && wiegandOperatingModeComboBox.SelectedIndex > 0;
             wgUserConfigurationEnabledCheckBox.Enabled = wiegandOperatingModeComboBox.SelectedIndex > 0;

@@ -465,7 +465,7 @@ namespace RenvaRex.Controls
             this.pictureBoxEventPrevious.BackColor = this.panelPaging.BackColor;
         }
 
-        private void panelNumericUpDownPageIndexContainer_SizeChanged(object sender, EventArgs e)
+        private void panelCurrentPageContainer_SizeChanged(object sender, EventArgs e)
         {
             // The index box takes half the width of its container.
             this.textBoxCurrentPageIndex.Width = this.panelCurrentPageContainer.ClientSize.Width / 2;

@@ -233,7 +233,7 @@ namespace RenvaRex.Controls
             this.panelCurrentPageContainer.Width = 120;
             this.panelCurrentPageContainer.Controls.Add(this.labelEventsPagesCount);
             this.panelCurrentPageContainer.Controls.Add(this.textBoxCurrentPageIndex);
-            this.panelCurrentPageContainer.SizeChanged += new System.EventHandler(this.panelNumericUpDownPageIndexContainer_SizeChanged);
+            this.panelCurrentPageContainer.SizeChanged += new System.EventHandler(this.panelCurrentPageContainer_SizeChanged);
             this.PagingButton(this.pictureBoxEventNext, global::RenvaRex.Controls.Properties.Resources.arrow_right_24_grey, this.pictureBoxEventNext_Click, this.pictureBoxEventNext_MouseEnter, this.pictureBoxEventNext_MouseLeave);
             this.PagingButton(this.pictureBoxEventLast, global::RenvaRex.Controls.Properties.Resources.arrow_last_24_grey, this.pictureBoxEventLast_Click, this.pictureBoxEventLast_MouseEnter, this.pictureBoxEventLast_MouseLeave);
             this.PagingButton(this.pictureBoxRefresh, global::RenvaRex.Controls.Properties.Resources.hourglass_16, this.pictureBoxRefresh_Click, this.pictureBoxRefresh_MouseEnter, this.pictureBoxRefresh_MouseLeave);
