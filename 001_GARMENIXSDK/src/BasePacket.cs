@@ -90,7 +90,7 @@ namespace GARMENIX.SDK
 				}
 				else
 				{
-					_rx.Add(_escape ? (byte)(0xF0 + b) : b);
+					_rx.Add(_escape ? (byte)(DLE + b) : b);
 					_escape = false;
 				}
 			}
