@@ -4,7 +4,7 @@ using Xunit;
 
 namespace JalvoNix.Tests
 {
-    /// <summary>Job D1: the SQL CE 3.5 libraries lying beside the exe are deleted, nothing else.</summary>
+    /// <summary>The SQL CE 3.5 libraries lying beside the exe are deleted, nothing else.</summary>
     public class DelSQLCE35LibTests
     {
         static string CopyExe(string dir)

@@ -78,7 +78,7 @@ namespace JalvoNix.Tests
         }
 
         [Fact]
-        public void H7_CsvImportCreatesThePersons_AndExportWritesThem()
+        public void CsvImportCreatesThePersons_AndExportWritesThem()
         {
             SQLServerCEDatabase db = HomeDataTests.NewDatabase();
             string csv = HomeDataTests.NewFile(".csv");
@@ -110,7 +110,7 @@ namespace JalvoNix.Tests
         }
 
         [Fact]
-        public void H13_BackupThenRestore_GivesTheSameDataBack_NotWhileCommunicating()
+        public void BackupThenRestore_GivesTheSameDataBack_NotWhileCommunicating()
         {
             SQLServerCEDatabase db = HomeDataTests.NewDatabase();
             NewPerson(db, "Novak", "00000000000000B2");

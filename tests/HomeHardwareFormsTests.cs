@@ -16,7 +16,7 @@ namespace JalvoNix.Tests
 {
 	/// <summary>
 	/// The Home hardware dialogs (004) on a new database made with the SQL Server Compact stand-in:
-	/// H8 lines and modules through EditHardwareDlg, H11 cameras and rules through EditCamerasDlg,
+	/// lines and modules through EditHardwareDlg, cameras and rules through EditCamerasDlg,
 	/// driven as a user would while the dialog is shown.
 	/// </summary>
 	public class HomeHardwareFormsTests
@@ -77,7 +77,7 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
-		public void H8_EditHardware_SavesANetworkLineWithAModule()
+		public void EditHardware_SavesANetworkLineWithAModule()
 		{
 			SQLServerCEDatabase db = HomeDataTests.NewDatabase();
 			Drive<EditHardwareDlg>(dlg =>
@@ -109,7 +109,7 @@ namespace JalvoNix.Tests
 		/// open until they are put right.
 		/// </summary>
 		[Fact]
-		public void H8_EditHardware_RefusesWhatTheCommunicationCannotUse()
+		public void EditHardware_RefusesWhatTheCommunicationCannotUse()
 		{
 			SQLServerCEDatabase db = HomeDataTests.NewDatabase();
 			int afterAddress = 0, afterDuplicate = 0, afterDelete = 0;
@@ -139,7 +139,7 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
-		public void H11_EditCameras_SavesACameraWithARule()
+		public void EditCameras_SavesACameraWithARule()
 		{
 			SQLServerCEDatabase db = HomeDataTests.NewDatabase();
 			Module module = new Module();
@@ -172,7 +172,7 @@ namespace JalvoNix.Tests
 		/// dialog then cancelled saves nothing.
 		/// </summary>
 		[Fact]
-		public void H11_EditCameras_RefusesACameraWithoutLinkAndARuleWithoutModule()
+		public void EditCameras_RefusesACameraWithoutLinkAndARuleWithoutModule()
 		{
 			SQLServerCEDatabase db = HomeDataTests.NewDatabase();
 			int afterLink = 0;

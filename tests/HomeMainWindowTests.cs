@@ -267,7 +267,7 @@ namespace JalvoNix.Tests
         }
 
         /// <summary>
-        /// H9: connected to the module stand-in, a click on a module's door button releases the
+        /// Connected to the module stand-in, a click on a module's door button releases the
         /// door of that module alone.
         /// </summary>
         [Fact]
@@ -311,7 +311,7 @@ namespace JalvoNix.Tests
         }
 
         /// <summary>
-        /// H2: Program, Open: the SQL CE tab's link creates a new database file; the offered upgrade
+        /// Program, Open: the SQL CE tab's link creates a new database file; the offered upgrade
         /// is declined, so the window shows its upgrade panel, whose link brings the file to the
         /// last version.
         /// </summary>
@@ -342,7 +342,7 @@ namespace JalvoNix.Tests
         }
 
         /// <summary>
-        /// H10: the events archive shows the database's events in pages of the size set in the
+        /// The events archive shows the database's events in pages of the size set in the
         /// options, with next and last.
         /// </summary>
         [Fact]
@@ -392,7 +392,7 @@ namespace JalvoNix.Tests
         }
 
         /// <summary>
-        /// H12: the presence tab lists the persons, and its printable HTML report of all users
+        /// The presence tab lists the persons, and its printable HTML report of all users
         /// holds each of them.
         /// </summary>
         [Fact]
@@ -423,7 +423,7 @@ namespace JalvoNix.Tests
         }
 
         /// <summary>
-        /// H15: the check for updates reads the update list its link (a language text) names, here
+        /// The check for updates reads the update list its link (a language text) names, here
         /// served from 127.0.0.1: a newer version is offered, the same version is not.
         /// </summary>
         [Fact]
@@ -482,7 +482,7 @@ namespace JalvoNix.Tests
         }
 
         /// <summary>
-        /// H17: the Home program (its Main, from a driver beside it that keeps the user idle for 7
+        /// The Home program (its Main, from a driver beside it that keeps the user idle for 7
         /// minutes) reopens its database and starts the communication; the line's failed
         /// openings make the communication request a restart, and timer4 then closes the window
         /// and starts the launcher with the exe and the delay the configuration file sets.

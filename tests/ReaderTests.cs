@@ -28,7 +28,8 @@ namespace JalvoNix.Tests
 	}
 
 	/// <summary>
-	/// The Reader's jobs R2-R7, through MainWindow as Main creates it, against the module stand-in.
+	/// The Reader connecting, showing the device, reading and writing settings, cards and events and
+	/// opening the door, through MainWindow as Main creates it, against the module stand-in.
 	/// </summary>
 	public class ReaderTests : IClassFixture<ReaderModuleStandIn>
 	{
@@ -88,7 +89,7 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
-		public void R2_ConnectsOverTheNetworkLineAndDisconnects()
+		public void ConnectsOverTheNetworkLineAndDisconnects()
 		{
 			using (MainWindow window = Connect())
 			{
@@ -107,7 +108,7 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
-		public void R3_ShowsTheDeviceInformationAndTheDoorStatus()
+		public void ShowsTheDeviceInformationAndTheDoorStatus()
 		{
 			using (MainWindow window = Connect())
 			{
@@ -124,7 +125,7 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
-		public void R4_SettingsAreReadIntoTheFormAndWrittenBack()
+		public void SettingsAreReadIntoTheFormAndWrittenBack()
 		{
 			using (MainWindow window = Connect())
 			{
@@ -146,7 +147,7 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
-		public void R5_CardRecordsAreReadIntoTheUsersListKeepingTheNamesGiven()
+		public void CardRecordsAreReadIntoTheUsersListKeepingTheNamesGiven()
 		{
 			NetworkLine line = new NetworkLine(IPAddress.Loopback, _module.Port);
 			Device device = new Device(1, false, false);
@@ -179,7 +180,7 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
-		public void R6_AnEventGoesIntoTheGridAndTheArchive()
+		public void AnEventGoesIntoTheGridAndTheArchive()
 		{
 			DateTime start = DateTime.Now.AddSeconds(-1);
 			using (MainWindow window = Connect())
@@ -200,7 +201,7 @@ namespace JalvoNix.Tests
 		}
 
 		[Fact]
-		public void R7_OpensTheDoorWithACardAndKeyCodeFromTheDialog()
+		public void OpensTheDoorWithACardAndKeyCodeFromTheDialog()
 		{
 			using (MainWindow window = Connect())
 			{
