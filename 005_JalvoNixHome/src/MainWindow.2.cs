@@ -708,7 +708,7 @@ namespace JalvoNix.Home
 					itm.Tag = hdr;
 					itm.CheckOnClick = true;
 					itm.Checked = listView1.Columns.Contains(hdr);
-					itm.CheckStateChanged += new EventHandler(itm_CheckStateChanged);
+					itm.CheckStateChanged += new EventHandler(personListColumnItem_CheckStateChanged);
 				}
 			}
 			foreach (ColumnHeader hdr in _areaHeaders)
@@ -721,7 +721,7 @@ namespace JalvoNix.Home
 					itm.DisplayStyle = ToolStripItemDisplayStyle.Text;
 					itm.CheckOnClick = true;
 					itm.Checked = listView2.Columns.Contains(hdr);
-					itm.CheckStateChanged += new EventHandler(itm_CheckStateChanged1);
+					itm.CheckStateChanged += new EventHandler(areaPersonListColumnItem_CheckStateChanged);
 				}
 			}
 			foreach (ColumnHeader hdr in _presenceHeaders)
@@ -734,7 +734,7 @@ namespace JalvoNix.Home
 					itm.DisplayStyle = ToolStripItemDisplayStyle.Text;
 					itm.CheckOnClick = true;
 					itm.Checked = listView4.Columns.Contains(hdr);
-					itm.CheckStateChanged += new EventHandler(itm_CheckStateChanged2);
+					itm.CheckStateChanged += new EventHandler(presenceListColumnItem_CheckStateChanged);
 				}
 			}
 			panel11.Visible = false;

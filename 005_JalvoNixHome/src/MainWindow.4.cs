@@ -542,7 +542,7 @@ namespace JalvoNix.Home
 
         /// <summary>
         /// Rebuilds the sort submenu each time from the visible columns. Each entry's Tag holds the
-        /// ColumnHeader that sortToolStripMenuItem_Click sorts by.
+        /// ColumnHeader that sortPersonListItem_Click sorts by.
         /// </summary>
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
@@ -554,7 +554,7 @@ namespace JalvoNix.Home
                     ToolStripMenuItem item = new ToolStripMenuItem((columnsToolStripMenuItem.DropDownItems[i] as ToolStripMenuItem).Text);
                     item.Tag = (columnsToolStripMenuItem.DropDownItems[i] as ToolStripMenuItem).Tag;
                     sortToolStripMenuItem.DropDownItems.Add(item);
-                    item.Click += new EventHandler(sortToolStripMenuItem_Click);
+                    item.Click += new EventHandler(sortPersonListItem_Click);
                 }
             }
 
@@ -606,7 +606,7 @@ namespace JalvoNix.Home
                     ToolStripMenuItem item = new ToolStripMenuItem((columnsToolStripMenuItem1.DropDownItems[i] as ToolStripMenuItem).Text);
                     item.Tag = (columnsToolStripMenuItem1.DropDownItems[i] as ToolStripMenuItem).Tag;
                     sortToolStripMenuItem1.DropDownItems.Add(item);
-                    item.Click += new EventHandler(sortToolStripMenuItem_Click1);
+                    item.Click += new EventHandler(sortAreaPersonListItem_Click);
                 }
             }
 
@@ -651,7 +651,7 @@ namespace JalvoNix.Home
                     ToolStripMenuItem item = new ToolStripMenuItem((columnsToolStripMenuItem2.DropDownItems[i] as ToolStripMenuItem).Text);
                     item.Tag = (columnsToolStripMenuItem2.DropDownItems[i] as ToolStripMenuItem).Tag;
                     sortToolStripMenuItem2.DropDownItems.Add(item);
-                    item.Click += new EventHandler(sortToolStripMenuItem_Click2);
+                    item.Click += new EventHandler(sortPresenceListItem_Click);
                 }
             }
 
@@ -669,7 +669,7 @@ namespace JalvoNix.Home
                 reportsToolStripMenuItem.Enabled = false;
         }
 
-        private void sortToolStripMenuItem_Click(object sender, EventArgs e)
+        private void sortPersonListItem_Click(object sender, EventArgs e)
         {
             ColumnHeader header = (sender as ToolStripMenuItem).Tag as ColumnHeader;
 
@@ -677,7 +677,7 @@ namespace JalvoNix.Home
             listView1.Sort();
         }
 
-        private void sortToolStripMenuItem_Click1(object sender, EventArgs e)
+        private void sortAreaPersonListItem_Click(object sender, EventArgs e)
         {
             ColumnHeader header = (sender as ToolStripMenuItem).Tag as ColumnHeader;
 
@@ -685,7 +685,7 @@ namespace JalvoNix.Home
             listView2.Sort();
         }
 
-        private void sortToolStripMenuItem_Click2(object sender, EventArgs e)
+        private void sortPresenceListItem_Click(object sender, EventArgs e)
         {
             ColumnHeader header = (sender as ToolStripMenuItem).Tag as ColumnHeader;
 

@@ -429,7 +429,7 @@ namespace JalvoNix.Home
 		/// hold the ColumnHeader taken from _personHeaders. The Contains checks keep a header from
 		/// being added twice or removed when absent, and the list is refreshed in both cases.
 		/// </summary>
-		private void itm_CheckStateChanged( object sender, EventArgs e )
+		private void personListColumnItem_CheckStateChanged( object sender, EventArgs e )
 		{
 			ToolStripMenuItem itm = sender as ToolStripMenuItem;
 			ColumnHeader header = itm.Tag as ColumnHeader;
@@ -463,10 +463,10 @@ namespace JalvoNix.Home
 		}
 
 		/// <summary>
-		/// Same rule as itm_CheckStateChanged, applied to the area list (listView2) and
+		/// Same rule as personListColumnItem_CheckStateChanged, applied to the area list (listView2) and
 		/// _areaHeaders.
 		/// </summary>
-		private void itm_CheckStateChanged1( object sender, EventArgs e )
+		private void areaPersonListColumnItem_CheckStateChanged( object sender, EventArgs e )
 		{
 			ToolStripMenuItem itm = sender as ToolStripMenuItem;
 			ColumnHeader header = itm.Tag as ColumnHeader;
@@ -496,10 +496,10 @@ namespace JalvoNix.Home
 		}
 
 		/// <summary>
-		/// Same rule as itm_CheckStateChanged, applied to the presence list (listView4) and
+		/// Same rule as personListColumnItem_CheckStateChanged, applied to the presence list (listView4) and
 		/// _presenceHeaders.
 		/// </summary>
-		private void itm_CheckStateChanged2( object sender, EventArgs e )
+		private void presenceListColumnItem_CheckStateChanged( object sender, EventArgs e )
 		{
 			ToolStripMenuItem itm = sender as ToolStripMenuItem;
 			ColumnHeader header = itm.Tag as ColumnHeader;
