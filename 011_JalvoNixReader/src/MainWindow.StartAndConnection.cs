@@ -19,7 +19,7 @@ namespace JalvoNix.Reader
 {
     /// <summary>
     /// Start, close, connection and the device handlers of the main window that the settings
-    /// (MainWindow.2) and the event handlers (MainWindow.3) call.
+    /// (MainWindow.SettingsRead.cs) and the event handlers (MainWindow.DeviceEvents.cs) call.
     /// </summary>
     public partial class MainWindow : Form, ITranslatable
     {
