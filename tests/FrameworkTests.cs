@@ -17,7 +17,11 @@ using Xunit;
 
 namespace JalvoNix.Tests
 {
-    /// <summary>The shared parts' rules the programs rest on (014, 015, 019, 020, 022, 024-026).</summary>
+    /// <summary>
+    /// The shared parts' rules the programs rest on (RALLARIO.Winform.Controls, RenvaRex.Dialogs,
+    /// RALLARIO.Datatabase, RALLARIO.FirmwareTools, RALLARIO.LocalReader.Base, RALLARIO.SystemUtils,
+    /// RALLARIO.Winform.Dialogs, RALLARIO.Winform).
+    /// </summary>
     public class FrameworkTests
     {
         [Fact]

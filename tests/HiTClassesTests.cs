@@ -14,7 +14,7 @@ namespace JalvoNix.Tests
 	using Reader = RenvaRex.Classes.Reader;
 
 	/// <summary>
-	/// The HiT document (016 HiTApplication) and the rules its pages rest on.
+	/// The HiT document (RenvaRex.Classes HiTApplication) and the rules its pages rest on.
 	/// </summary>
 	public class HiTClassesTests : IClassFixture<ModuleStandInProcess>
 	{

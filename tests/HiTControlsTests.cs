@@ -13,7 +13,7 @@ using Xunit;
 namespace JalvoNix.Tests
 {
 	/// <summary>
-	/// The HiT pages (017) over the document they are handed by HiTApplicationControls.
+	/// The HiT pages (RenvaRex.Controls) over the document they are handed by HiTApplicationControls.
 	/// </summary>
 	public class HiTControlsTests
 	{

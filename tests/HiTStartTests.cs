@@ -21,7 +21,7 @@ namespace JalvoNix.Tests
 	using Reader = RenvaRex.Classes.Reader;
 
 	/// <summary>
-	/// The HiT program through its main window (028) as Main creates it, against the stand-ins.
+	/// The HiT program through its main window (RenvaRex) as Main creates it, against the stand-ins.
 	/// </summary>
 	public class HiTStartTests
 	{

@@ -30,7 +30,7 @@ namespace JalvoNix.Tests
     }
 
     /// <summary>
-    /// The Home program's communication (008) with the module stand-in, its cameras (007) with the
+    /// The Home program's communication (JalvoNix.Home.Communication) with the module stand-in, its cameras (JalvoNix.Home.Camera) with the
     /// HTTP stand-in (stubs/http), and the lost-events CSV, on a SQL Server Compact stand-in file.
     /// </summary>
     public class HomeCommunicationTests : IClassFixture<SystemReaderStandIn>

@@ -10,7 +10,7 @@ using Xunit;
 namespace JalvoNix.Tests
 {
     /// <summary>
-    /// The Home program's data (009 over 006): databases made by the schema scripts on a new
+    /// The Home program's data (JalvoNix.Home.Database over JalvoNix.Home.BaseClasses): databases made by the schema scripts on a new
     /// SQL Server Compact file (the SQLite stand-in), and SQL Server through its stand-in.
     /// </summary>
     public class HomeDataTests

@@ -17,7 +17,7 @@ namespace JalvoNix.Tests
 {
     /// <summary>
     /// The Home program's CSV import/export, backup/restore, options, deleted users and password
-    /// dialogs (004), driven as a user would on a database file over the SQL Server Compact
+    /// dialogs (JalvoNix.Forms), driven as a user would on a database file over the SQL Server Compact
     /// stand-in.
     /// </summary>
     public class HomeDialogsTests

@@ -19,7 +19,7 @@ using Module = JalvoNix.Home.BaseClasses.Module;
 namespace JalvoNix.Tests
 {
     /// <summary>
-    /// The Home dialogs of people, cards and access (004), driven as a user would, on a database
+    /// The Home dialogs of people, cards and access (JalvoNix.Forms), driven as a user would, on a database
     /// file made by CreateSQLCEDatabaseFileDlg over the SQL Server Compact stand-in.
     /// </summary>
     public class HomeFormsTests

@@ -15,7 +15,7 @@ using Module = JalvoNix.Home.BaseClasses.Module;
 namespace JalvoNix.Tests
 {
 	/// <summary>
-	/// The Home hardware dialogs (004) on a new database made with the SQL Server Compact stand-in:
+	/// The Home hardware dialogs (JalvoNix.Forms) on a new database made with the SQL Server Compact stand-in:
 	/// lines and modules through EditHardwareDlg, cameras and rules through EditCamerasDlg,
 	/// driven as a user would while the dialog is shown.
 	/// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace JalvoNix.Tests
 {
-    /// <summary>The translation rules every form rests on (026 TranslationManager).</summary>
+    /// <summary>The translation rules every form rests on (RALLARIO.Winform TranslationManager).</summary>
     public class TranslationTests
     {
         [Fact]

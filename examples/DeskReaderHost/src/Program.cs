@@ -1,8 +1,8 @@
-// Example: the host's part of the desk-reader plug-in (022 ILocalReader, implemented by 018
-// REM181USBSerialConnector and 027 USBREM02SerialConnector), whose program is not in the suite. It
+// Example: the host's part of the desk-reader plug-in (RALLARIO.LocalReader.Base ILocalReader, implemented by REM181USBConnector
+// REM181USBSerialConnector and USBREM02SerialConnector), whose program is not in the suite. It
 // creates the reader named on its command line on the given port and shows its SettingControl and, where
 // ProxFilterAllowed, a ProxFilterControl on its Filter; opens it; prints each card read between the
-// prefix and suffix characters of the host's settings (022 IDMicroreaderServer2ApplicationSetting, a file
+// prefix and suffix characters of the host's settings (RALLARIO.LocalReader.Base IDMicroreaderServer2ApplicationSetting, a file
 // as XmlLoadSave writes it) and each message; hands a given .tfcfg file to the REM181 reader's
 // ConsumeTFCFG and keeps it as the settings' LastTFCFGFileName; closes the reader and saves the settings
 // when the window closes.

@@ -1,4 +1,4 @@
-// Example: a host of 014's status lamps (InputControl, DoorAjarControl, DoorForcedControl,
+// Example: a host of RALLARIO.Winform.Controls's status lamps (InputControl, DoorAjarControl, DoorForcedControl,
 // BeepControlControl), which no program of the suite shows. A small window holds the four lamps; a line
 // "<lamp> <status>" typed on standard input (lamp: input, ajar, forced, beep; status: offline, off, on)
 // sets that lamp's Status, and each OnSoundRequest is printed. A colour setting file given on the command

@@ -1,5 +1,5 @@
-// Stand-in for a desk USB card reader on a serial line: REM181.USB (018 REM181USBSerialConnector,
-// frames of GARMENIX.SDK.BasePacket) or, with --usbrem02, USBREM02 (027 USBREM02SerialConnector, ASCII
+// Stand-in for a desk USB card reader on a serial line: REM181.USB (REM181USBConnector REM181USBSerialConnector,
+// frames of GARMENIX.SDK.BasePacket) or, with --usbrem02, USBREM02 (USBREM02SerialConnector, ASCII
 // hex frames). It opens one end of a pseudo-terminal pair made by socat; the connector opens the other.
 // It reports a serial number and firmware and no licence bits, and presents the cards given on its
 // command line or typed on its standard input. It prints each configuration file (TFCFG) command it
@@ -144,7 +144,7 @@ namespace DeskReaderStandIn
 
 		/// <summary>
 		/// A packet from another session is refused with this reader's session id; the reply echoes
-		/// the command letter and status 0 and carries the data that 018 reads.
+		/// the command letter and status 0 and carries the data that REM181USBConnector reads.
 		/// </summary>
 		private static void AnswerRem181(BasePacket packet)
 		{
