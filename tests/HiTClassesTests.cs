@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Xml;
 using RALLARIO.Winform.Utils;
@@ -143,6 +144,33 @@ namespace JalvoNix.Tests
 			finally
 			{
 				app.Communication.Close();
+			}
+		}
+
+		[Fact]
+		public void LineWhoseModuleDoesNotAnswerYet_IsReopenedUntilItDoes()
+		{
+			TcpListener module = new TcpListener(IPAddress.Loopback, 0);
+			module.Start();
+			int port = ((IPEndPoint)module.LocalEndpoint).Port;
+			module.Stop();
+			HiTApplication app = NewDocument(port, out Reader reader, out User user);
+
+			app.Communication.Open();
+			try
+			{
+				// The first restart, RestartDelay seconds on, finds nothing listening either.
+				Thread.Sleep((RestartThread.RestartDelay + 2) * 1000);
+				module = new TcpListener(IPAddress.Loopback, port);
+				module.Start();
+				var accepted = module.AcceptTcpClientAsync();
+				Assert.True(accepted.Wait((RestartThread.RestartDelay + 3) * 1000), "line not reopened");
+				accepted.Result.Close();
+			}
+			finally
+			{
+				app.Communication.Close();
+				module.Stop();
 			}
 		}
 

@@ -11,6 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using JalvoNix.ELDARA;
 using RALLARIO.FirmwareTools;
+using RALLARIO.Winform.Utils;
 using RenvaRex;
 using RenvaRex.Classes;
 using RenvaRex.Controls;
@@ -151,6 +152,44 @@ namespace JalvoNix.Tests
 			Stop(window);
 			Assert.True(Field<bool>(controls, "_stopped"), "desk reader loop still running");
 			Assert.False(Field<Thread>(controls.EventsControl, "_eventsViewThread").IsAlive);
+		}
+
+		[Fact]
+		public void CsvImportDialogStopsOnAnUnsplitLineAndImportsAColumnOnlyIntoItsLastChosenField()
+		{
+			string csv = Path.Combine(Path.GetTempPath(), "hit-" + Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(csv, "Anna;Novak;A1B2C3D4E5\n");
+			MainWindow window = Start();
+			HiTApplicationControls controls = window.ApplicationControls;
+			List<string> messages = new List<string>();
+			bool nextAfterComma = true;
+			try
+			{
+				controls.UsersControl.TopButton.PerformClick();
+				using (Answer(messages, Choose(csv), dialog =>
+				{
+					Field<CheckBox>(dialog, "checkBoxFirstLineContainsHeader").Checked = false;
+					Field<RadioButton>(dialog, "radioButtonComma").Checked = true;
+					nextAfterComma = Field<Button>(dialog, "buttonNext").Enabled;
+					Field<RadioButton>(dialog, "radioButtonSemicolon").Checked = true;
+					Field<Button>(dialog, "buttonNext").PerformClick();
+					List<RALLARIO.Winform.Utils.Binder> fields = Field<ImportManager>(dialog, "_import").Properties;
+					var first = (DataGridViewComboBoxHeaderCell)Field<DataGridView>(dialog, "dataGridViewAssignColumns").Columns[0].HeaderCell;
+					first.SelectedItem = fields.Single(f => f.Property.Name == "FirstName");
+					first.SelectedItem = fields.Single(f => f.Property.Name == "LastName");
+					Field<Button>(dialog, "buttonNext").PerformClick();
+				}))
+					Click(controls.UsersControl, "importDataFromCSVFileToolStripMenuItem_Click");
+
+				Assert.Single(messages);
+				Assert.False(nextAfterComma);
+				User user = controls.Application.Users.Single();
+				Assert.Equal(new[] { string.Empty, "Anna" }, new[] { user.FirstName, user.LastName });
+			}
+			finally
+			{
+				Stop(window);
+			}
 		}
 
 		[Fact]

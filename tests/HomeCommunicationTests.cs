@@ -103,8 +103,12 @@ namespace JalvoNix.Tests
             BlockingCollection<long> read = new BlockingCollection<long>();
             communication.EventRead += (s, id) => read.Add(id);
             communication.Open(false, 1);
+            // Closed and opened again, the communication keeps only the line it opened last.
+            communication.Close();
+            communication.Open(false, 1);
             try
             {
+                Assert.Single(communication.Lines);
                 communication.UploadAccessRights();
                 Assert.True(SpinWait.SpinUntil(() => communication.CommandsCount == 0, 20000), "upload not finished");
 

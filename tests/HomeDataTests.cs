@@ -106,6 +106,21 @@ namespace JalvoNix.Tests
         }
 
         [Fact]
+        public void Schedule_SavedToXml_IsReadBackWithItsOrderAndFlags()
+        {
+            Schedule schedule = new Schedule();
+            schedule.Id = 7;
+            schedule.Order = 5;
+            schedule.Flags = 3;
+            schedule.Monday.Intervals[0].Stop.Hour = 12;
+
+            Schedule read = Schedule.FromXmlNode(schedule.SaveToXml(new System.Xml.XmlDocument()));
+
+            Assert.Equal(new[] { 7, 5, 3 }, new[] { read.Id, read.Order, read.Flags });
+            Assert.Equal(schedule.Monday.ToString(), read.Monday.ToString());
+        }
+
+        [Fact]
         public void Person_WithCardAndAccess_IsReadBack()
         {
             SQLServerCEDatabase db = NewDatabase();

@@ -238,7 +238,9 @@ namespace JalvoNix.Home.BaseClasses
                 // attribute that LoadFromXml matches exactly, including case.
                 System.Xml.XmlElement node = doc.CreateElement(GetType().Name);
                 node.SetAttribute("Id", _id.ToString());
+                node.SetAttribute("Order", _order.ToString());
                 node.SetAttribute("Description", _description);
+                node.SetAttribute("Flags", _flags.ToString());
 
                 System.Xml.XmlElement childnode = _monday.SaveToXml(doc);
                 childnode.SetAttribute("Name", "Monday");
@@ -276,17 +278,23 @@ namespace JalvoNix.Home.BaseClasses
             }
 
             /// <summary>
-            /// Only Id, Description and day elements are read. Order and Flags keep whatever this
-            /// object already held. The fields are written directly, so the Changed flag is not set
-            /// and Description is not truncated.
+            /// Id, Order, Description, Flags and day elements are read; an attribute the node lacks
+            /// keeps what this object already held. The fields are written directly, so the
+            /// Changed flag is not set and Description is not truncated.
             /// </summary>
             public void LoadFromXml(System.Xml.XmlNode node)
             {
                 if(node.Attributes["Id"]!=null)
                     int.TryParse(node.Attributes["Id"].Value, out _id);
 
+                if(node.Attributes["Order"]!=null)
+                    int.TryParse(node.Attributes["Order"].Value, out _order);
+
                 if(node.Attributes["Description"]!=null)
                     _description = node.Attributes["Description"].Value;
+
+                if(node.Attributes["Flags"]!=null)
+                    int.TryParse(node.Attributes["Flags"].Value, out _flags);
 
                 // A child is used only if it is a ScheduleDay element with a Name attribute, and
                 // unknown names are skipped. A day with no matching element keeps its current

@@ -255,6 +255,8 @@ namespace JalvoNix.Home.Communication
 
 				_databaseName = _database.DatabaseName;
 
+				// Lines of an earlier Open, closed by Close, are dropped; the lines are built anew.
+				_lines.Clear();
 				List<Line> lines = _database.GetLines();
 				int value;
 				bool boolValue;
@@ -1300,7 +1302,10 @@ namespace JalvoNix.Home.Communication
 						{
 							try
 							{
-								this._queue.Enqueue((Event)o);
+								lock (this._queue)
+								{
+									this._queue.Enqueue((Event)o);
+								}
 
 								if (this.DatabaseConnectionLost != null)
 								{

@@ -324,8 +324,9 @@ namespace JalvoNix.Home.Database
             {
                 throw;
             }
-            // This throws NullReferenceException when MasterPassword has never been saved.
-            return databaseVariable.Value;
+            // GetDatabaseVariable returns null when the variable is missing, so null is returned
+            // when no master password is stored.
+            return databaseVariable != null ? databaseVariable.Value : null;
         }
 
         /// <summary>

@@ -59,12 +59,21 @@ namespace RenvaRex.Classes
                     try
                     {
                         _line.Open();
+                        // A line that could not open stays Opening and asks for a restart, which
+                        // is ignored while this restart runs. It is closed and reopened again
+                        // RestartDelay seconds later, as Start does.
+                        if (_line.Status == CommunicationLine.CommunicationLineStatus.Opening)
+                        {
+                            _line.Close();
+                            _restartDateTime = DateTime.Now.AddSeconds(RestartDelay);
+                            continue;
+                        }
                         if (AfterRestart != null)
                             AfterRestart(this, EventArgs.Empty);
                     }
                     catch { }
-                    // Only one reopen is attempted; if Open throws, the exception is swallowed and
-                    // AfterRestart is not raised.
+                    // If Open or Close throws, the exception is swallowed and AfterRestart is not
+                    // raised.
                     return;
                 }
                 // Polls every 20 ms, so Stop takes effect within about that time.

@@ -364,6 +364,7 @@ namespace RenvaRex.Controls
 					if (((_import.Lines.Count == 0 && _import.Header) || (_import.Lines.Count == 1 && !_import.Header)) && _import.MaxCols == 1)
 					{
 						HiTMessageBox.Warning(rsInvalidDataFormat);
+						buttonNext.Enabled = false;
 						return;
 					}
 					DataTable table = new DataTable();
@@ -479,6 +480,11 @@ namespace RenvaRex.Controls
 								dataGridViewAssignColumns.Columns[binder.Column].HeaderText = ((DataTable)dataGridViewAssignColumns.DataSource).Columns[binder.Column].Caption;
 								binder.Column = -1;
 							}
+							// The binder that held this column before releases it.
+							else if (binder != oBinder && binder.Column == headerCell.ColumnIndex)
+							{
+								binder.Column = -1;
+							}
 						}
 						((Binder)headerCell.SelectedItem).Column = headerCell.ColumnIndex;
 						dataGridViewAssignColumns.Columns[headerCell.ColumnIndex].HeaderText = $"[{((Binder)headerCell.SelectedItem).Description}]";
@@ -553,14 +559,15 @@ namespace RenvaRex.Controls
 			}
 			else
 			{
-				ImportData();
+				bool imported = ImportData();
 				// With any failed cell the dialog stays open with the cells marked. ImportedUsers
-				// is still filled, but DialogResult is OK only for an import without errors.
+				// is still filled, but DialogResult is OK only for an import without errors. A
+				// conversion that failed as a whole keeps the dialog open too.
 				if (_importErrors.Count > 0)
 				{
 					HiTMessageBox.Warning(string.Format(rsDataContainsErrors, _importErrors.Count));
 				}
-				else
+				else if (imported)
 					DialogResult = DialogResult.OK;
 			}
 		}
@@ -577,7 +584,7 @@ namespace RenvaRex.Controls
 			Rectangle headerBounds = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, dataGridViewPreview.RowHeadersWidth - 4, e.RowBounds.Height);
 			e.Graphics.DrawString((e.RowIndex + 1).ToString(), this.Font, SystemBrushes.ControlText, headerBounds, _rowHeaderCellFormat);
 		}
-		private void ImportData()
+		private bool ImportData()
 		{
 			try
 			{
@@ -597,11 +604,13 @@ namespace RenvaRex.Controls
 				}
 
 				Cursor.Current = Cursors.Default;
+				return true;
 			}
 			catch (Exception ecp)
 			{
 				Cursor.Current = Cursors.Default;
 				HiTMessageBox.Exception(ecp);
+				return false;
 			}
 		}
 		private void dataGridViewPreview_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
