@@ -919,16 +919,21 @@ namespace JalvoNix.Home.Communication
 				_errors.Add(new CommunicationError((Line)sender.Tag, "restart requested"));
 			}
 
-			// Once Close has set _stop, no new restart thread starts. Each thread is kept in
-			// _restartThreads so Close can stop it.
-			if (!_stop)
+			// Once Close has set _stop, no new restart thread starts, nor after Close has dropped
+			// _thread and cleared _stop again (a request held up by a StatusChanged handler until
+			// Close is done). Each thread is kept in _restartThreads so Close can stop it; the lock
+			// keeps Close from stopping the threads between the check and the Add.
+			lock (_restartThreads)
 			{
-				var thread = new RestartThread(sender);
+				if (!_stop && _thread != null)
+				{
+					var thread = new RestartThread(sender);
 
-				thread.AfterRestart += thread_AfterRestart;
+					thread.AfterRestart += thread_AfterRestart;
 
-				_restartThreads.Add(thread);
-				thread.Start();
+					_restartThreads.Add(thread);
+					thread.Start();
+				}
 			}
 
 		}
@@ -1130,12 +1135,19 @@ namespace JalvoNix.Home.Communication
 
 			try
 			{
-				foreach (RestartThread t in _restartThreads)
+				// _stop is set first, so a restart requested while the lines close starts no
+				// thread that nothing would stop.
+				lock (_restartThreads)
 				{
-					t.Stop();
-				}
+					_stop = true;
 
-				_restartThreads.Clear();
+					foreach (RestartThread t in _restartThreads)
+					{
+						t.Stop();
+					}
+
+					_restartThreads.Clear();
+				}
 			}
 			catch { }
 
